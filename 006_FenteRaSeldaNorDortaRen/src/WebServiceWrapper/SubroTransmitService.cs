@@ -1,0 +1,98 @@
+using System;
+using System.Security;
+using System.Security.Principal;
+using FenteRa.SeldaNor.DortaRen.SeldaNorWebService_v005;
+using FenteRa.SeldaNor.DortaRen.Exception;
+using FenteRa.SeldaNor.DortaRen.Transformer;
+using FenteRa.SeldaNor.DortaRen.OpenKit;
+
+namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
+{
+    /// <summary>
+    /// Sends subrogation evidence with its case associations and returns the count the server
+    /// reports as processed.
+    /// </summary>
+    public class SubroTransmitService : WebServiceBase<int>
+    {
+        private readonly AFDocumentMetaData docMetaData;
+        /// <summary>
+        /// docMetaData must not be null, since its Cocode is read before the body runs.
+        /// </summary>
+        public SubroTransmitService(string user, SecureString passw, AFDocumentMetaData docMetaData)
+            : base(user, passw, docMetaData.Cocode)
+        {
+            this.docMetaData = docMetaData;
+        }
+
+        protected override string ErrorContent
+        {
+            get
+            {
+                return "An error occurred while accessing the server for Subro transmit evidence.\n\n";
+            }
+        }
+
+        protected override int Invoke(Dynatrace.OpenKit.API.IWebRequestTracer webRequestTracer)
+        {
+            EvidenceTransmitWS_005Client transmitClient = new EvidenceTransmitWS_005Client();
+            Authentication user = new Authentication();
+            user.loginId = UserId;
+            user.password = Password;
+            user.cocode = Cocode;
+
+            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            transmitClient.Endpoint.Behaviors.Add(inspector);
+
+            SubroCaseAssociationTransformer caseAssocTransformer = new SubroCaseAssociationTransformer();
+            // Case associations are converted before the evidence items, so a failure here stops
+            // the send before any items are built.
+            CaseAssociation[] assocs = caseAssocTransformer.Transform(docMetaData.CaseAssociations);
+
+            EvidenceTransformer evidTransformer = new EvidenceTransformer();
+            EvidenceItem[] items = new EvidenceItem[docMetaData.EvidenceItems.Count];
+
+            int i = 0;
+            foreach (EvidenceItemVO origItem in docMetaData.EvidenceItems)
+            {
+                items[i++] = evidTransformer.Transform(origItem);
+            }
+
+            // Unlike the OLF send, docket and party numbers are not set; the cases are identified
+            // through the association list instead.
+            ApplicationMetadata appMetaData = new ApplicationMetadata();
+            appMetaData.claimNumber = docMetaData.ClaimNumber;
+            appMetaData.guid = docMetaData.Guid;
+            appMetaData.linkToNextCase = docMetaData.LinkToNextCase;
+            // Unset optional flags are sent as false.
+            appMetaData.unableToObtainAssociatedCases = docMetaData.UnableToObtainAssociatedCases ?? false;
+            appMetaData.externalFilerPayloadLocation = docMetaData.ExternalFilePayloadLocation;
+
+            appMetaData.viewableByOtherParties = docMetaData.ViewableByOtherParties ?? false;
+            appMetaData.softwareVersion = docMetaData.SoftwareVersion;
+            // Domain and subdomain are joined with a hyphen, for example a domain A and subdomain
+            // B give "A-B".
+            appMetaData.applicationDomain =  docMetaData.AppDomain.ToString() + "-" +  docMetaData.AppSubDomain.ToString();
+            appMetaData.applicationType = docMetaData.ApplicationType.ToString();
+            appMetaData.computerName = Environment.MachineName;
+            appMetaData.userName = WindowsIdentity.GetCurrent().Name;
+            appMetaData.originalFilename = docMetaData.OriginalFilename;
+
+            TransmitResult webRsp = transmitClient.subroTransmitEvidence(user, assocs, items, appMetaData);
+            // Only security and data errors raise; any other error code returns evidenceProcessed
+            // unchecked.
+            if (webRsp.errorCode == ErrorCodeType.SECURITYERROR)
+            {
+                throw new LoginException(webRsp.errorMessage);
+            }
+            if (webRsp.errorCode == ErrorCodeType.DATAERROR)
+            {
+                throw new ServerDataException(webRsp.errorMessage);
+            }
+
+            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+
+            return webRsp.evidenceProcessed;
+        }
+    }
+}
