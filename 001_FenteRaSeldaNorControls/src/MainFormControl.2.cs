@@ -68,7 +68,7 @@ public partial class MainFormControl : UserControl
 
             DomainChanged(this, new DomainChangedEventArgs
             {
-                Domain = ApplicationDomain.EsubrogationAdmin
+                Domain = ApplicationDomain.SUBROGATION
             });
             StatusBarReady();
         }
@@ -96,7 +96,7 @@ public partial class MainFormControl : UserControl
 
             DomainChanged(this, new DomainChangedEventArgs
             {
-                Domain = ApplicationDomain.Arbitration
+                Domain = ApplicationDomain.ARBITRATION
             });
             StatusBarReady();
         }
@@ -131,8 +131,8 @@ public partial class MainFormControl : UserControl
             var metaData = new AFDocumentMetaData();
             docReadyEventArgs.DocumentMetaData = metaData;
             metaData.Cocode = configSettings.Cocode;
-            metaData.AppDomain = ApplicationDomain.EsubrogationAdmin;
-            metaData.AppSubDomain = ApplicationSubDomain.Main;
+            metaData.AppDomain = ApplicationDomain.SUBROGATION;
+            metaData.AppSubDomain = ApplicationSubDomain.LEGACY;
 
             //  Validate required items before changes.
             if (validateSubroRequiredItems())
@@ -165,7 +165,7 @@ public partial class MainFormControl : UserControl
                         // matchingCases is only meaningful when the status is OK. Other branches
                         // must not read it.
                         var serviceResult = subroMatchingCasesService.CallWebService(out matchingCases, actionRoot);
-                        if (serviceResult.Status == StatusType.OK)
+                        if (serviceResult.Status == StatusType.SUCCESS)
                         {
                             // on OK condition matchingCases data will be available.
                             subroMatchingCasesForm.SubrogationCases.Clear();
@@ -207,8 +207,8 @@ public partial class MainFormControl : UserControl
                                         // written only when no subscriber cancelled the send.
                                         AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
 
-                                        DocumentSent(ApplicationDomain.EsubrogationAdmin,
-                                            ApplicationSubDomain.Main);
+                                        DocumentSent(ApplicationDomain.SUBROGATION,
+                                            ApplicationSubDomain.LEGACY);
                                         SaveUserSettingsForSubro(configSettings.GetUserSettingsPath(), metaData.ClaimNumber);
                                         log.Info(
                                             "Document queued for processing/sending , "
@@ -244,7 +244,7 @@ public partial class MainFormControl : UserControl
                                 {
                                     AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
 
-                                    DocumentSent(ApplicationDomain.EsubrogationAdmin, ApplicationSubDomain.Main);
+                                    DocumentSent(ApplicationDomain.SUBROGATION, ApplicationSubDomain.LEGACY);
                                     SaveUserSettingsForSubro(configSettings.GetUserSettingsPath(), metaData.ClaimNumber);
                                     log.Info(
                                         "Document queued for processing/sending , "
@@ -260,7 +260,7 @@ public partial class MainFormControl : UserControl
                             // error is Timeout, ConnectionFailure or a value whose bits fall
                             // within those two. This also includes a zero-valued error type. Any
                             // other error shows the communication alert and nothing is written.
-                            if ((WebServiceErrorTypes.Timeout | WebServiceErrorTypes.ConnectionFailure)
+                            if ((WebServiceErrorTypes.TIMEOUT | WebServiceErrorTypes.NETWORK)
                                 .HasFlag(serviceResult.WebServiceError))
                             {
                                 // The user may still send without case associations; this flag
@@ -279,8 +279,8 @@ public partial class MainFormControl : UserControl
                                     {
                                         AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
 
-                                        DocumentSent(ApplicationDomain.EsubrogationAdmin,
-                                            ApplicationSubDomain.Main);
+                                        DocumentSent(ApplicationDomain.SUBROGATION,
+                                            ApplicationSubDomain.LEGACY);
                                         SaveUserSettingsForSubro(configSettings.GetUserSettingsPath(), metaData.ClaimNumber);
                                         log.Info(
                                             "Document queued for processing/sending , "
@@ -415,8 +415,8 @@ public partial class MainFormControl : UserControl
         var metaData = new AFDocumentMetaData();
         docReadyEventArgs.DocumentMetaData = metaData;
         metaData.Cocode = configSettings.Cocode;
-        metaData.AppDomain = ApplicationDomain.Arbitration;
-        metaData.AppSubDomain = ApplicationSubDomain.Main;
+        metaData.AppDomain = ApplicationDomain.ARBITRATION;
+        metaData.AppSubDomain = ApplicationSubDomain.LEGACY;
 
         //  Validate required items before changes.
         if (validateOlfRequiredItems())
@@ -450,7 +450,7 @@ public partial class MainFormControl : UserControl
                 // write meta data.
                 AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
 
-                DocumentSent(ApplicationDomain.Arbitration, ApplicationSubDomain.Main);
+                DocumentSent(ApplicationDomain.ARBITRATION, ApplicationSubDomain.LEGACY);
                 // Unlike the metadata fields above, these calls dereference arbMatchingCase
                 // directly. They run after the file has been written.
                 SaveUserSettingsForArb(configSettings.GetUserSettingsPath(), arbMatchingCase.DocketNumber);
@@ -511,7 +511,7 @@ public partial class MainFormControl : UserControl
                 // selectedItemsCount receives the service's count but is not used afterwards. Only
                 // an Error status is reported to the user.
                 var serviceResult = evidenceUploadPendingService.CallWebService(out selectedItemsCount, actionRoot);
-                if (serviceResult.Status == StatusType.Error)
+                if (serviceResult.Status == StatusType.ERROR)
                 {
                     var msg = Resources.ErrorMsg_WebserviceCall_EvidenceUploadPending;
                     msg += serviceResult.ErrorMessage;
@@ -577,8 +577,8 @@ public partial class MainFormControl : UserControl
         var metaData = new AFDocumentMetaData();
         docReadyEventArgs.DocumentMetaData = metaData;
         metaData.Cocode = configSettings.Cocode;
-        metaData.AppDomain = ApplicationDomain.Arbitration;
-        metaData.AppSubDomain = ApplicationSubDomain.Trs;
+        metaData.AppDomain = ApplicationDomain.ARBITRATION;
+        metaData.AppSubDomain = ApplicationSubDomain.TRS;
         metaData.Guid = MetaDataGuid;
 
         // specify the case number(s) so agent can be identified by webservice.
@@ -625,7 +625,7 @@ public partial class MainFormControl : UserControl
         if (!docReadyEventArgs.CancelSend)
         {
             AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
-            DocumentSent(ApplicationDomain.Arbitration, ApplicationSubDomain.Trs);
+            DocumentSent(ApplicationDomain.ARBITRATION, ApplicationSubDomain.TRS);
 
             // The raw trimmed entry is saved as the recent value. It is not upper-cased, unlike
             // caseRefSearch.

@@ -8,7 +8,6 @@ using System.Linq;
 
 using FenteRa.SeldaNor.DortaRen;
 using FenteRa.SeldaNor.DortaRen.Domain;
-using FenteRa.SeldaNor.DortaRen.Exceptions;
 
 namespace FenteRa.SeldaNor.Controls
 {
@@ -270,7 +269,7 @@ namespace FenteRa.SeldaNor.Controls
             SetStatusBarLeftText("Displaying Select Evidence Types Dialog ...");
             log.Debug("subroSelectMultiple()");
             this.selectEvidTypesForm.Location = GetLocationOnScreen();
-            this.selectEvidTypesForm.AFDocumentTypes = this.settingsMgr.GetDocumentTypesByDomain(ApplicationDomain.SubroRequest, ApplicationSubDomain.Attachment);
+            this.selectEvidTypesForm.AFDocumentTypes = this.settingsMgr.GetDocumentTypesByDomain(ApplicationDomain.SUBROGATION, ApplicationSubDomain.ATTACHMENT);
             this.selectEvidTypesForm.ShowDialog(this.FindForm());
             StatusBarReady();
             BindingList<EvidenceItem> selectedEvidenceItems = this.selectEvidTypesForm.SelectedEvidenceItems;
@@ -309,7 +308,7 @@ namespace FenteRa.SeldaNor.Controls
                 this.textBox_ClaimNumber.Select();
                 setSubroEvidencePanels(true);
                 SubroSelectMultipleMenu(true);
-                this.comboBox_SubroEvidenceType.SelectedItem = settingsMgr.GetDocumentTypeByDescr(selectedEvidenceItems[0].Name, ApplicationDomain.SubroRequest, "A"); 
+                this.comboBox_SubroEvidenceType.SelectedItem = settingsMgr.GetDocumentTypeByDescr(selectedEvidenceItems[0].Name, ApplicationDomain.SUBROGATION, "A"); 
                 this.textBox_SubroEvidenceDescr_SetText(selectedEvidenceItems[0].Description);
                 #endregion
             }
@@ -560,7 +559,7 @@ namespace FenteRa.SeldaNor.Controls
             // The box is cleared first, so the previous reference is used only when the saved
             // domain matches subro. Otherwise the user starts with an empty claim number.
             this.textBox_ClaimNumber.Text = string.Empty;
-            if (this.userSettings.Domain == ApplicationDomain.SubroRequest)
+            if (this.userSettings.Domain == ApplicationDomain.SUBROGATION)
             {
                 // A null PrevCaseReference is treated as empty, so Trim is never called on null.
                 string tmpref = (this.userSettings.PrevCaseReference == null) ? string.Empty : this.userSettings.PrevCaseReference;
@@ -592,7 +591,7 @@ namespace FenteRa.SeldaNor.Controls
 
         private void usePriorClaimOlf()
         {
-            if (this.userSettings.Domain == ApplicationDomain.OlfRequest)
+            if (this.userSettings.Domain == ApplicationDomain.ARBITRATION)
             {
                 // Evidence selection starts automatically only when the saved reference belongs to
                 // the arbitration domain and is not blank.

@@ -2,14 +2,9 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using FenteRa.SeldaNor.DortaRen.Client_Support;
 using FenteRa.SeldaNor.DortaRen;
 using FenteRa.SeldaNor.DortaRen.Domain;
 using FenteRa.SeldaNor.Controls.Events;
-using FenteRa.SeldaNor.ClientControlLibrary.Controls.Subro;
-using FenteRa.SeldaNor.DataModel.Arbitration;
-using FenteRa.SeldaNor.DortaRen.Arbitration;
-using FenteRa.SeldaNor.DortaRen.Subrogation;
 
 namespace FenteRa.SeldaNor.Controls
 {
@@ -26,7 +21,7 @@ namespace FenteRa.SeldaNor.Controls
         /// Sets properties for forms that use the SubroMatchingCases controls
         /// </summary>
         /// <param name="enabled">True to enable, false to disable</param>
-        public void SetSubroFormComponents(bool enabled)
+        public void SetSubroFormComponents(bool enabled = true)
         {
             // The three send buttons need both the caller's flag and SendDocumentEnabled; Cancel,
             // the application choice and the menus below follow the flag alone.
@@ -131,7 +126,7 @@ namespace FenteRa.SeldaNor.Controls
             menuItem_OlfSelectMultiple.Visible = enable;
         }
 
-        public void SubroSelectMultipleMenu(bool enable)
+        public void SubroSelectMultipleMenu(bool enable = true)
         {
             if (enable)
             {
@@ -311,7 +306,7 @@ namespace FenteRa.SeldaNor.Controls
         /// <param name="claimNumber">The claim number</param>
         public void SaveUserSettingsForSubro(string filePath, string claimNumber)
         {
-            userSettings.Domain = ApplicationDomain.Subrogation;
+            userSettings.Domain = ApplicationDomain.SUBROGATION;
             userSettings.PrevCaseReference = claimNumber;
             // Old associations are cleared before the current matching cases are added, so only
             // this save's cases are kept.
@@ -341,7 +336,7 @@ namespace FenteRa.SeldaNor.Controls
         /// <param name="caseRef">The case reference number (Claim Number or Docket Number)</param>
         public void SaveUserSettingsForArb(string filePath, string caseRef)
         {
-            userSettings.Domain = ApplicationDomain.Arbitration;
+            userSettings.Domain = ApplicationDomain.ARBITRATION;
             userSettings.PrevCaseReference = caseRef;
             // Arbitration settings keep the case reference only, with no case associations.
             userSettings.PrevCaseAssociations.Clear();

@@ -689,7 +689,7 @@ namespace FenteRa.SeldaNor.Controls
             // It is reached only after every configuration step has succeeded, or in design mode.
             initialized = true;
 
-            List<AFDocumentType> subroDocTypes = settingsMgr.GetDocumentTypesByDomain(ApplicationDomain.Subro, ApplicationSubDomain.Subro);
+            List<AFDocumentType> subroDocTypes = settingsMgr.GetDocumentTypesByDomain(ApplicationDomain.SUBROGATION, ApplicationSubDomain.LEGACY);
             // Items are appended rather than replaced, so running Load a second time would list
             // each document type twice.
             comboBox_SubroEvidenceType.Items.AddRange(subroDocTypes.ToArray());
@@ -698,7 +698,7 @@ namespace FenteRa.SeldaNor.Controls
 
             // Checking a radio button here runs its change handling, so the saved domain decides
             // the first tab shown.
-            if (userSettings.Domain.Equals(ApplicationDomain.Arbitration))
+            if (userSettings.Domain.Equals(ApplicationDomain.ARBITRATION))
             {
                 radioButton_Arbitration.Checked = true;
             }

@@ -113,7 +113,7 @@ namespace FenteRa.SeldaNor.Controls
                     Code = docType.DocumentType,
                     Description = docType.DocumentDescription,
                     OriginalUserDescription = string.Empty,
-                    DocumentReceivedStatus = DocumentReceivedType.Unspecified
+                    DocumentReceivedStatus = DocumentReceivedType.Unknown
                 };
                 evidences.Add(evidence);
             }

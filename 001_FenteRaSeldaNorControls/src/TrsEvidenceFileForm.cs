@@ -143,7 +143,7 @@ namespace FenteRa.SeldaNor.Controls
                         Code = evidenceType.DocumentType,
                         Description = evidenceType.DocumentDescription,
                         OriginalUserDescription = string.Empty,
-                        DocumentReceivedStatus = DocumentReceivedType.None
+                        DocumentReceivedStatus = DocumentReceivedType.Unknown
                     };
 
                     evidenceTypes.Add(et);

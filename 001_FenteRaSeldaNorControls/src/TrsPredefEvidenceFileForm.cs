@@ -410,7 +410,8 @@ namespace FenteRa.SeldaNor.Controls
             dataGridView_EvidencePopup.Location = new Point(0, 0);
             dataGridView_EvidencePopup.Enabled = false;
             // Resets the popup selection to the first item, so each opening starts from the top.
-            dataGridView_EvidencePopup.CurrentCell = dataGridView_EvidencePopup.Rows[0].Cells[0];
+            if (dataGridView_EvidencePopup.Rows.Count > 0)
+                dataGridView_EvidencePopup.CurrentCell = dataGridView_EvidencePopup.Rows[0].Cells[0];
         }
 
         private void dataGridView_EvidencePopup_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -11,6 +11,7 @@ using Microsoft.Win32;
 using log4net.Appender;
 using FenteRa.SeldaNor.BelnoNix;
 using FenteRa.SeldaNor.DortaRen;
+using FenteRa.SeldaNor.DortaRen.DataGrid;
 using FenteRa.SeldaNor.DortaRen.Domain;
 using FenteRa.SeldaNor.Controls;
 
@@ -268,7 +269,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
             // Walks every v* key under NDP. Later keys overwrite dotNetVer, so the result is the
             // last matching key in the registry's enumeration order, not necessarily the highest
             // version.
-            using (var ndpKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, String.Empty).OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
+            using (var ndpKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default).OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
             {
                 foreach (string versionKeyName in ndpKey.GetSubKeyNames())
                 {
@@ -541,7 +542,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
             {
                 // Compares the displayed StatusFormatted text with the ERROR enum name, so the red
                 // highlight depends on the two strings matching exactly.
-                if (this.GridView_DocumentStatus[e.ColumnIndex, e.RowIndex].Value.ToString() == DocumentStatus.ERROR.ToString())
+                if (this.GridView_DocumentStatus[e.ColumnIndex, e.RowIndex].Value.ToString() == DocumentStatus.Error.ToString())
                 {
                     log.Debug("Found cell with value Error, setting to RED: [" + e.ColumnIndex.ToString() + "," + e.RowIndex.ToString() + "]");
 

@@ -93,9 +93,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
             // populate status drop down with allowed values
             comboBox_Status.Items.AddRange(new object[] { 
                 DocumentStatus.Error.ToString(),
-            	DocumentStatus.Retry.ToString(),
-            	DocumentStatus.Succeeded.ToString(),
-                DocumentStatus.Transmit.ToString()
+            	DocumentStatus.Retrying.ToString(),
+            	DocumentStatus.Transmitted.ToString(),
+                DocumentStatus.Transmitting.ToString()
             });
 
             // These members only affect display; SelectedItem still returns the SearchItem that

@@ -190,7 +190,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
 							    // check documents on the currentDashboard that are not same within updatedDashboard
 							    var modifiedEvents = updatedDashboard.EventDetails
-							        .Where(o => o.Status == DocumentStatus.Retry ||
+							        .Where(o => o.Status == DocumentStatus.Retrying ||
 							                    o.Status == DocumentStatus.Error)
 							        .ToList();
 
@@ -212,7 +212,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 							            // event will display for each non matching user ID = only notify per user logged on
 							            if (transDoc.Username == username)
 							            {
-							                notifyIcon.BalloonTipIcon = transDoc.Status == DocumentStatus.Retry
+							                notifyIcon.BalloonTipIcon = transDoc.Status == DocumentStatus.Retrying
 							                                                ? ToolTipIcon.Warning
 							                                                : ToolTipIcon.Error;
 							                string msg = "Claim Number: " + transDoc.ClaimNumber + "\nSubmission Date: " +

@@ -254,7 +254,7 @@ namespace FenteRa.SeldaNor.GarveRia
         private void DocReady(object sender, DocumentReadyEventArgs args)
         {
             log.Trace("[DocReady] event fired");
-            args.ApplicationType = ApplicationType.GarveRia;
+            args.ApplicationType = ApplicationType.GARVERIA;
             // The duplex choice is read once, before scanning starts.
             bool isDuplexMode = radioButton_TwoSided.Checked;
             // Uses whatever guid DocValidated last stored, so the PDF name matches the meta-data

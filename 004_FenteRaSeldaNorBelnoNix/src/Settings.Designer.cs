@@ -1,4 +1,4 @@
-namespace FenteRa.SeldaNor.BelnoNix {
+namespace FenteRa.SeldaNor.BelnoNix.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

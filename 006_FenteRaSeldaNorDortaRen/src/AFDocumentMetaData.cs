@@ -254,7 +254,7 @@ namespace FenteRa.SeldaNor.DortaRen
           }
         }
       }
-      catch (Exception e)
+      catch (System.Exception e)
       {
         log.Error("Exception while reading document metadata xml, returning NULL", e);
         docMetaData = null;
@@ -280,7 +280,7 @@ namespace FenteRa.SeldaNor.DortaRen
           ser.Serialize(writer, docMetaData, xns);
         }
       }
-      catch (Exception e)
+      catch (System.Exception e)
       {
         log.Error("Exception while writing document metadata xml", e);
         successful = false;

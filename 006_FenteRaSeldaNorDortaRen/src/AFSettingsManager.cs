@@ -1,6 +1,7 @@
 using FenteRa.SeldaNor.DortaRen.Domain;
 using FenteRa.SeldaNor.DortaRen.Exception;
 using log4net;
+using MimeTypes;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -295,7 +296,7 @@ namespace FenteRa.SeldaNor.DortaRen
                     throw new DocumentTypeValidationException("Program element is missing");
                 }
 
-                if (docType.Domain == ApplicationDomain.NONE)
+                if (docType.Domain == ApplicationDomain.UNKNOWN)
                 {
                     throw new DocumentTypeValidationException("Domain element is missing or empty");
                 }

@@ -19,12 +19,12 @@ namespace FenteRa.SeldaNor.DortaRen
 
 		public AfOpenKitBuilder()
 		{
-			var settings = new AFConfigSettings(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SeldaNor.properties"));
+			var settings = new AFConfigSettings(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seldanor.properties"));
 			// A failed load is logged and construction carries on with whatever the settings
 			// object then holds.
 			if (!settings.LoadProperties())
 			{
-				AfOpenKitBuilder.log.Error("Error loading SeldaNor.properties file");
+				AfOpenKitBuilder.log.Error("Error loading seldanor.properties file");
 			}
 
 			var settingsManager = AFSettingsManager.ReadAFSettingsFromXml(settings.DataRootFolder);
@@ -103,7 +103,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				AfOpenKitBuilder.log.Error(message);
 			}
 
-			public void Error(string message, Exception exception)
+			public void Error(string message, System.Exception exception)
 			{
 				AfOpenKitBuilder.log.Error(message, exception);
 			}
@@ -135,7 +135,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				}
 			}
 
-			public void Log(LogLevel logLevel, string message, Exception exception)
+			public void Log(LogLevel logLevel, string message, System.Exception exception)
 			{
 				switch (logLevel)
 				{

@@ -31,7 +31,7 @@ namespace FenteRa.SeldaNor.DortaRen
                 }
                 return true;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 //ignore exception and return false to signal failure
             }
@@ -84,7 +84,7 @@ namespace FenteRa.SeldaNor.DortaRen
                     File.Delete(sanitizedFile);
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.Error("Error deleting file " + sanitizedFile, e);
             }
@@ -109,7 +109,7 @@ namespace FenteRa.SeldaNor.DortaRen
                     // A missing file counts as deleted, so the loop ends.
                     deleted = true;
                 }
-                catch (Exception e)
+                catch (System.Exception e)
                 {
                     log.Error("Error deleting file " + sanitizedFile + ", error msg: " + e.Message);
                     log.Error("Retry count = " + i.ToString());
@@ -185,7 +185,7 @@ namespace FenteRa.SeldaNor.DortaRen
             {
                 return File.GetLastWriteTime(path);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.Error("Exception getting last write time", e);
                 // The original exception is logged, but the one thrown does not carry it as an
@@ -206,7 +206,7 @@ namespace FenteRa.SeldaNor.DortaRen
             {
                 return File.ReadAllText(pathSanitized);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.Error("Exception trying to read entire file as string.\n" + e.GetType().ToString() + ":" + e.Message);
                 return string.Empty;

@@ -191,7 +191,7 @@ namespace FenteRa.SeldaNor.DortaRen
                 log.Error("Timeout while sending " + message + " message to named pipe", e);
                 returnVal = SendMessageStatus.TIMEOUT;
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.Error("Exception while sending " + message + " message to named pipe", e);
                 returnVal = SendMessageStatus.ERROR;

@@ -55,7 +55,7 @@ namespace FenteRa.SeldaNor.DortaRen
 			{
 				return Int32.Parse(ConfigurationManager.AppSettings[key]);
 			}
-			catch (Exception ex)
+			catch (System.Exception ex)
 			{
 				log.Error(String.Format("App.config error reading key {0}, using default value {1}", key, defaultValue), ex);
 				return defaultValue;

@@ -119,7 +119,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				logger.Debug(SanitizeMessage(message));
 		}
 
-		public void Debug(Object message, Exception exception)
+		public void Debug(Object message, System.Exception exception)
 		{
 			if (IsDebugEnabled)
 				logger.Debug(SanitizeMessage(message), exception);
@@ -161,7 +161,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				logger.Error(SanitizeMessage(message));
 		}
 
-		public void Error(Object message, Exception exception)
+		public void Error(Object message, System.Exception exception)
 		{
 			if (IsErrorEnabled)
 				logger.Error(SanitizeMessage(message), exception);
@@ -203,7 +203,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				logger.Fatal(SanitizeMessage(message));
 		}
 
-		public void Fatal(Object message, Exception exception)
+		public void Fatal(Object message, System.Exception exception)
 		{
 			if (IsFatalEnabled)
 				logger.Fatal(SanitizeMessage(message), exception);
@@ -245,7 +245,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				logger.Info(SanitizeMessage(message));
 		}
 
-		public void Info(Object message, Exception exception)
+		public void Info(Object message, System.Exception exception)
 		{
 			if (IsInfoEnabled)
 				logger.Info(SanitizeMessage(message), exception);
@@ -287,7 +287,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				logger.Warn(SanitizeMessage(message));
 		}
 
-		public void Warn(Object message, Exception exception)
+		public void Warn(Object message, System.Exception exception)
 		{
 			if (IsWarnEnabled)
 				logger.Warn(SanitizeMessage(message), exception);
@@ -329,7 +329,7 @@ namespace FenteRa.SeldaNor.DortaRen
 				((ILoggerWrapper)logger).Logger.Log(MethodBase.GetCurrentMethod().DeclaringType, log4net.Core.Level.Trace, SanitizeMessage(message), null);
 		}
 
-		public void Trace(Object message, Exception exception)
+		public void Trace(Object message, System.Exception exception)
 		{
 			if (IsTraceEnabled)
 				((ILoggerWrapper)logger).Logger.Log(MethodBase.GetCurrentMethod().DeclaringType, log4net.Core.Level.Trace, SanitizeMessage(message), exception);

@@ -180,7 +180,7 @@ namespace FenteRa.SeldaNor.DortaRen
           ser.Serialize(writer, dashboardMgr, xns);
         }
       }
-      catch (Exception ex)
+      catch (System.Exception ex)
       {
         log.Error("Exception while writing ZalnoNorManager to an XML file", ex);
         successful = false;
@@ -207,7 +207,7 @@ namespace FenteRa.SeldaNor.DortaRen
           xml = writer.ToString();
         }
       }
-      catch (Exception ex)
+      catch (System.Exception ex)
       {
         log.Error("Exception while writing ZalnoNorManager to a string", ex);
         xml = null;

@@ -41,7 +41,7 @@ namespace FenteRa.SeldaNor.Controls.Events
 			// by setting false.
 			CloseApplication = true;
 			// UNDEFINED until the raiser states whether the document is OLF, TRS or subro.
-			ApplicationType = ApplicationType.UNDEFINED; 
+			ApplicationType = ApplicationType.UNKNOWN; 
 		}
 
 		/// <summary>

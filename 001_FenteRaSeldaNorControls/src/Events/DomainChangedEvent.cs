@@ -21,7 +21,7 @@ namespace FenteRa.SeldaNor.Controls.Events
 		public DomainChangedEventArgs()
 		{
 			// UNDEFINED marks that no domain was set; the raiser must assign Domain before firing.
-			Domain = ApplicationDomain.UNDEFINED;
+			Domain = ApplicationDomain.UNKNOWN;
 		}
 
 		/// <summary>

@@ -5,8 +5,8 @@ using System.Linq;
 
 namespace FenteRa.SeldaNor.Controls.Model {
     
-    using SeldaNor.AFUtil;
-    using SeldaNor.AFUtil.Domain;
+    using FenteRa.SeldaNor.DortaRen;
+    using FenteRa.SeldaNor.DortaRen.Domain;
 
     public sealed class EvidenceFile : IEquatable<EvidenceFile> {
         

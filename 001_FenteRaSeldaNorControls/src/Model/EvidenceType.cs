@@ -19,7 +19,7 @@ namespace FenteRa.SeldaNor.Controls.Model
             Code = String.Empty;
             Description = String.Empty;
             OriginalUserDescription = String.Empty;
-            DocumentReceivedStatus = DocumentReceivedType.UNDEFINED;
+            DocumentReceivedStatus = DocumentReceivedType.Unknown;
         }
 
 		/// <summary>

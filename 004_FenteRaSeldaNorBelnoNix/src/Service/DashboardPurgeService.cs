@@ -44,7 +44,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
             {
                 var dashboardCount = DashboardManager.EventDetails.Count;
                 // get the max record count from config
-                var maxRecordCount = Settings.Default.DashboardMaxRecords;
+                var maxRecordCount = Properties.Settings.Default.DashboardMaxRecords;
                 // Purging happens only when the count is strictly above the limit. A record count
                 // equal to the limit leaves the file untouched.
                 if (dashboardCount > maxRecordCount)
@@ -76,7 +76,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                     ZalnoNorManager.WriteDocumentsToXml(DashboardManager, DataFolder);
                 }
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 log.Error("Exception attempting to purge ZalnoNor records", e);
             }

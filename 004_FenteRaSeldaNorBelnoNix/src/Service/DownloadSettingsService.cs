@@ -73,7 +73,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                         ServiceResult serviceResult = settingsService.CallWebService(out resultSettings, rootAction);
                         log.Info("Called SettingsService successfully");
 
-                        if (serviceResult.Status == StatusType.Success)
+                        if (serviceResult.Status == StatusType.SUCCESS)
                         {
                             // If the service request was a success, process the new AF Settings
                             // Determine if a difference exists between the new and existing settings
@@ -145,7 +145,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                              " are the same as new settings, no action taken.");
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 log.Error("Failed to read and/or write AF settings from/to disk", ex);
                 log.Info($"The AF settings update will be retried on the next iteration");

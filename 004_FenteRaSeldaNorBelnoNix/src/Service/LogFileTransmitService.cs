@@ -41,7 +41,7 @@ public class LogFileTransmitService : TransmitService
     {
       logsUrl = AFSettingsManager.ReadAFSettingsFromXml(this.AFSettingsFolder).WebDAVUrl + "logs/";
     }
-    catch (Exception ex)
+    catch (System.Exception ex)
     {
       log.Error((object) "SettingsManager can't be created", ex);
     }
@@ -113,7 +113,7 @@ public class LogFileTransmitService : TransmitService
         openKit.Shutdown();
       }
     }
-    catch (Exception ex)
+    catch (System.Exception ex)
     {
       log.Error((object) "Error sending log file(s) via WebDAV", ex);
       WebException webException = ex as WebException;

@@ -2,14 +2,6 @@ using System.ComponentModel;
 
 namespace FenteRa.SeldaNor.DortaRen.Domain
 {
-    public enum DocumentStatus
-    {
-        [Description("Spooled")]Spooled, 
-        [Description("Transmitted")]Transmitted, 
-        [Description("Retrying")]Retrying, 
-        [Description("Error")]Error
-    }
-    
     // Declared Evidence Type.
     public enum DocumentReceivedType
     {
@@ -50,7 +42,8 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
     {
         UNKNOWN,
         LEGACY,
-        TRS
+        TRS,
+        ATTACHMENT
     }
 
     public enum ApplicationType

@@ -31,6 +31,10 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
         [Description("Error - review error log      ")]
         Error,
 
+        /// <summary>The document was not transmitted yet and will be sent again.</summary>
+        [Description("Retrying (will resend)        ")]
+        Retrying,
+
         /// <summary>The document has been cleared from the spool.</summary>
         [Description("Cleared from client spool     ")]
         Cleared,

@@ -211,7 +211,7 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                 {
                     formattedStr = value.ToString(format);
                 }
-                catch (Exception)
+                catch (System.Exception)
                 {
                     formattedStr = MaterialsDueDateFormatted;
                 }

@@ -4,6 +4,7 @@ using System.Linq;
 using FenteRa.SeldaNor.DortaRen.SeldaNorWebService_v005;
 using FenteRa.SeldaNor.DortaRen.Domain;
 using log4net;
+using CaseReferenceType = FenteRa.SeldaNor.DortaRen.Domain.CaseReferenceType;
 
 namespace FenteRa.SeldaNor.DortaRen.Transformer
 {

@@ -6,6 +6,8 @@ using FenteRa.SeldaNor.DortaRen.Domain;
 using FenteRa.SeldaNor.DortaRen.Exception;
 using FenteRa.SeldaNor.DortaRen.OpenKit;
 using FenteRa.SeldaNor.DortaRen.Transformer;
+using CaseReferenceType = FenteRa.SeldaNor.DortaRen.Domain.CaseReferenceType;
+using MemberType = FenteRa.SeldaNor.DortaRen.Domain.MemberType;
 
 namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
 {

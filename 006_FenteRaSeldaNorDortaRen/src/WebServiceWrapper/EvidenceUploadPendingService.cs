@@ -5,6 +5,7 @@ using FenteRa.SeldaNor.DortaRen.OpenKit;
 using FenteRa.SeldaNor.DortaRen.Transformer;
 using Dynatrace.OpenKit.API;
 using System.Collections.Generic;
+using EvidenceItem = FenteRa.SeldaNor.DortaRen.SeldaNorWebService_v005.EvidenceItem;
 
 namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
 {
