@@ -540,9 +540,8 @@ namespace FenteRa.SeldaNor.AFSystemTray
         {
             if (e.ColumnIndex == this.Column_Status.Index && e.RowIndex > -1)
             {
-                // Compares the displayed StatusFormatted text with the ERROR enum name, so the red
-                // highlight depends on the two strings matching exactly.
-                if (this.GridView_DocumentStatus[e.ColumnIndex, e.RowIndex].Value.ToString() == DocumentStatus.Error.ToString())
+                // The displayed StatusFormatted text of an error row starts with the Error enum name.
+                if (this.GridView_DocumentStatus[e.ColumnIndex, e.RowIndex].Value.ToString().StartsWith(DocumentStatus.Error.ToString()))
                 {
                     log.Debug("Found cell with value Error, setting to RED: [" + e.ColumnIndex.ToString() + "," + e.RowIndex.ToString() + "]");
 

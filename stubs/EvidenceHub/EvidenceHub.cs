@@ -52,9 +52,10 @@ namespace EvidenceHubStandIn
                 data = XElement.Load(dataFile);
                 ApplyMarks();
                 Port = port;
-                listener = new HttpListener();
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                listener.Start();
+                var started = new HttpListener();
+                started.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                started.Start();
+                listener = started;
                 var thread = new Thread(Serve) { IsBackground = true, Name = "EvidenceHub" };
                 thread.Start(listener);
             }

@@ -253,12 +253,14 @@ static int has_title(Window w, const char *title)
     unsigned long n, after;
     unsigned char *data = NULL;
     if (XGetWindowProperty(dpy, w, XInternAtom(dpy, "_NET_WM_NAME", False), 0, 1024, False,
-                           XInternAtom(dpy, "UTF8_STRING", False), &type, &format, &n, &after, &data) == Success && data)
+                           XInternAtom(dpy, "UTF8_STRING", False), &type, &format, &n, &after, &data) == Success && data && n > 0)
     {
         match = strcmp((char *)data, title) == 0;
         XFree(data);
         return match;
     }
+    if (data)
+        XFree(data);
     char *name = NULL;
     if (XFetchName(dpy, w, &name) && name)
     {

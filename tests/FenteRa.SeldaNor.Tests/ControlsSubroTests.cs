@@ -200,7 +200,7 @@ namespace FenteRa.SeldaNor.Tests
             Assert.Equal(0, matchingDialogs);
             Assert.Equal(new long[] { 5003 }, first.GetCaseAssociationIds());
 
-            control.GetMenuStrip().Items.Find("menuItem_Options", true)[0].PerformClick();
+            ((ToolStripMenuItem)control.GetMenuStrip().Items["menuItem_Settings"]).DropDownItems["menuItem_Options"].PerformClick();
             Pump();
             caseToPick = 5003;
             AFDocumentMetaData second = Send("SUB-1001-88", "Photos");

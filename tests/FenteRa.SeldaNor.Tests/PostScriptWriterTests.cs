@@ -83,7 +83,11 @@ namespace FenteRa.SeldaNor.Tests
                     ProcessUtil.SendMessage(box, 0x0010, IntPtr.Zero, IntPtr.Zero);
                 }
             }
-            Assert.True(process.HasExited);
+            if (!process.HasExited)
+            {
+                process.Kill();
+                Assert.True(false, "still running");
+            }
             return process.ExitCode;
         }
 
