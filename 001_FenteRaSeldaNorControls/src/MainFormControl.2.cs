@@ -451,12 +451,12 @@ public partial class MainFormControl : UserControl
                 AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, metaDataFileName);
 
                 DocumentSent(ApplicationDomain.ARBITRATION, ApplicationSubDomain.LEGACY);
-                // Unlike the metadata fields above, these calls dereference arbMatchingCase
-                // directly. They run after the file has been written.
-                SaveUserSettingsForArb(configSettings.GetUserSettingsPath(), arbMatchingCase.DocketNumber);
+                // These calls take the docket from the metadata above, so a missing case gives an
+                // empty docket. They run after the file has been written.
+                SaveUserSettingsForArb(configSettings.GetUserSettingsPath(), metaData.DocketNumber);
                 // The pending-status web call happens after the metadata file is written. A
                 // failure there only shows an alert and does not undo the queued document.
-                MarkEvidencePending(declaredItems, arbMatchingCase.DocketNumber);
+                MarkEvidencePending(declaredItems, metaData.DocketNumber);
                 log.Info(
                     "Document queued for processing/sending , "
                     + "the SeldaNor Service will send document shortly.");

@@ -337,14 +337,14 @@ namespace FenteRa.SeldaNor.Controls
             }
         }
 
-        private void selectDeclEvidence(OlfArbitrationCase afCase)
+        private void selectDeclEvidence(OlfArbitrationCase afCase, bool showDialog = true)
         {
             SetStatusBarLeftText("Displaying Select Arbitration Case Evidence Items Dialog ...");
             this.selectDeclaredEvidForm.ClaimNumber = afCase.ClaimNumberFormatted;
             this.selectDeclaredEvidForm.DocketNumber = afCase.CaseIdFormatted;
             this.selectDeclaredEvidForm.Role = afCase.YourRole;
             this.selectDeclaredEvidForm.Location = GetLocationOnScreen();
-            this.selectDeclaredEvidForm.ShowDialog(this.FindForm());
+            if (showDialog) this.selectDeclaredEvidForm.ShowDialog(this.FindForm());
 
             List<DeclaredEvidenceItem> selectedEvidenceItems = selectDeclaredEvidForm.DeclaredEvidenceItems.Where(o => o.Selected).ToList();
 

@@ -189,7 +189,7 @@ namespace FenteRa.SeldaNor.AFPrint
                 form.ShowDialog(this);
                 if (!form.Cancelled)
                 {
-                    this.Close();
+                    this.closeAfterSend();
                 }
             }
         }
@@ -252,8 +252,17 @@ namespace FenteRa.SeldaNor.AFPrint
 
             if (!cancelled)
             {
-                this.Close();
+                this.closeAfterSend();
             }
+        }
+
+        /// <summary>
+        /// The control is still inside its case lookup when the event returns, so the form
+        /// closes once that has finished.
+        /// </summary>
+        private void closeAfterSend()
+        {
+            this.BeginInvoke((MethodInvoker)this.Close);
         }
 
         private void setupEvidenceFileForm(Form form)

@@ -92,12 +92,14 @@ namespace FenteRa.SeldaNor.GarveRiaStatus
             //
             // StatusForm
             //
-            ClientSize = new Size(320, 100);
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             ControlBox = false;
             Controls.Add(label_Status);
             Controls.Add(progressBar_Scan);
             Controls.Add(button_Cancel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
+            ClientSize = new Size(320, 100);
             Name = "StatusForm";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;

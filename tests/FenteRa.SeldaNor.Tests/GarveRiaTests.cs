@@ -12,6 +12,7 @@ using Dynatrace.OpenKit.API;
 using EvidenceHubStandIn;
 using FenteRa.SeldaNor.Controls;
 using FenteRa.SeldaNor.DortaRen;
+using FenteRa.SeldaNor.DortaRen.Domain;
 using FenteRa.SeldaNor.DortaRen.OpenKit.NoOp;
 using FenteRa.SeldaNor.DortaRen.WebServiceWrapper;
 using FenteRa.SeldaNor.GarveRia;
@@ -73,7 +74,13 @@ namespace FenteRa.SeldaNor.Tests
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible && !(f is StatusForm)).ToList())
             {
                 ListBox sources = dialog.Controls.OfType<ListBox>().FirstOrDefault();
-                if (sources != null)
+                if (dialog is SelectEvidenceTypesForm)
+                {
+                    var list = Find<CheckedListBox>(dialog, "checkedListBox_EvidenceTypes");
+                    list.SetItemChecked(list.Items.Cast<AFDocumentType>().ToList().FindIndex(o => o.DocumentDescription == "Photos"), true);
+                    dialog.AcceptButton.PerformClick();
+                }
+                else if (sources != null)
                 {
                     sourcesListed.AddRange(sources.Items.Cast<string>());
                     dialog.AcceptButton.PerformClick();
@@ -149,7 +156,8 @@ namespace FenteRa.SeldaNor.Tests
             try
             {
                 Find<RadioButton>(form, "radioButton_TwoSided").Checked = true;
-                Find<ComboBox>(control, "comboBox_SubroEvidenceType").SelectedIndex = 0;
+                Find<Button>(control, "button_SubroSelectMultiple").PerformClick();
+                Pump();
                 Find<TextBox>(control, "textBox_ClaimNumber").Text = "SUB-1001-88";
                 Find<Button>(control, "button_SubroSendDoc").PerformClick();
                 Pump();
@@ -159,9 +167,9 @@ namespace FenteRa.SeldaNor.Tests
                 ScannerApi.ScanStarting -= closeWhileScanning;
             }
 
-            Assert.Equal(new[] { "GarveRia - Scan Failed" }, alerts);
             Assert.False(closedDuringScan);
             Assert.False(form.IsDisposed);
+            Assert.Equal(new[] { "GarveRia - Scan Failed" }, alerts);
             Assert.Equal(EZTwain.EZTEC_NOT_REGISTERED, ScannerApi.LastTwainErrorCode);
             Assert.Contains("not registered", ScannerApi.LastScannerErrorText);
             Assert.Equal("Ready, Previous Scan Failed (Error: " + EZTwain.EZTEC_NOT_REGISTERED + ")", control.GetStatusBar().Items["statusBar_LabelLeft"].Text);

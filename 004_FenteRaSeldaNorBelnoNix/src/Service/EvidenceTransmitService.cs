@@ -296,7 +296,11 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                 detail.Status = status;
                 detail.SubmittedOn = DateTime.Now;
                 DashboardManager[caseRef + metaData.Guid] = detail;
-                ZalnoNorManager.WriteDocumentsToXml(DashboardManager, DashboardSettingsFolder);
+                // the tray reads the file at any time: a write that meets a reader is tried again
+                for (int attempt = 0; attempt < 5 && !ZalnoNorManager.WriteDocumentsToXml(DashboardManager, DashboardSettingsFolder); attempt++)
+                {
+                    System.Threading.Thread.Sleep(200);
+                }
             }
         }
     }
