@@ -408,7 +408,7 @@ namespace FenteRa.SeldaNor.Controls
             FormCancelled = !formAccepted;
 
             // Clear out the checked items
-            foreach (int index in checkedListBox_EvidenceTypes.CheckedIndices)
+            foreach (int index in checkedListBox_EvidenceTypes.CheckedIndices.Cast<int>().ToList())
             {
                 checkedListBox_EvidenceTypes.SetItemCheckState(index, CheckState.Unchecked);
             }

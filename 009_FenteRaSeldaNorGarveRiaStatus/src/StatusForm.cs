@@ -94,12 +94,13 @@ namespace FenteRa.SeldaNor.GarveRiaStatus
             //
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
-            ControlBox = false;
             Controls.Add(label_Status);
             Controls.Add(progressBar_Scan);
             Controls.Add(button_Cancel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             ClientSize = new Size(320, 100);
+            // after ClientSize: Mono otherwise takes a caption's height off the client area
+            ControlBox = false;
             Name = "StatusForm";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;

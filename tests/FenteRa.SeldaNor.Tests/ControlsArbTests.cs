@@ -79,7 +79,8 @@ namespace FenteRa.SeldaNor.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != host && f.Visible && !answering.Contains(f)).ToList())
             {
                 answering.Add(form);
-                dialogs.Add(form.GetType().Name);
+                // An alert is recorded by its caption.
+                dialogs.Add(answers.ContainsKey(form.GetType()) || form is NoCasesFoundForm ? form.GetType().Name : form.Text);
                 Action<Form> answer;
                 if (answers.TryGetValue(form.GetType(), out answer))
                 {

@@ -53,6 +53,7 @@ namespace FenteRa.SeldaNor.Tests
                 Directory.CreateDirectory(config.DataRootFolder);
                 AFSettingsManager.WriteAFSettingsToXml(downloaded, config.DataRootFolder);
             }
+            File.Delete(config.GetUserSettingsPath());
             File.Delete(config.GetSubroSettingsPath());
             // GarveRiaStatus.exe is started by a bare name, so the program runs from the install folder.
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;

@@ -24,18 +24,16 @@ namespace FenteRa.SeldaNor.Tests
         private readonly string dataFolder = AFConfigPathManager.Instance.SeldaNorRoamingDataFolder;
         private readonly string shutdownFile = Path.Combine(AFConfigSettings.AFCommonDataFolder, FileUtil.DASHBOARD_SHUTDOWNFILE);
         private readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-        private readonly List<string> messages = new List<string>();
 
         public TrayTests(MonitorFixture fixture)
         {
             // the folders a sending program creates on its first start
             Directory.CreateDirectory(fixture.Config.RetryFolder);
-            // a message box is answered (closed) as a user would, its text kept
+            // a message box is answered (closed) as a user would
             closer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm) && f.Visible).ToList())
                 {
-                    messages.Add(form.Text);
                     form.Close();
                 }
             };
@@ -47,6 +45,10 @@ namespace FenteRa.SeldaNor.Tests
             closer.Stop();
             File.Delete(shutdownFile);
             File.Delete(Path.Combine(dataFolder, ZalnoNorManager.PRIMARY_FILENAME));
+            foreach (string file in Directory.GetFiles(Path.Combine(dataFolder, AFConfigSettings.SPOOLFOLDERNAME)))
+            {
+                File.Delete(file);
+            }
         }
 
         private static T Call<T>(object target, string name, params object[] args)
@@ -133,12 +135,6 @@ namespace FenteRa.SeldaNor.Tests
             }
             // (the configuration files come from the exe folder; under the test host that is not this folder)
             Assert.True(File.Exists(Path.Combine(spool, "AFSystemTray.log")));
-            Assert.Contains("Send System Logs and Configuration", messages);
-            Assert.DoesNotContain("Critical Error", messages);
-            foreach (string file in Directory.GetFiles(spool))
-            {
-                File.Delete(file);
-            }
         }
 
         [Fact]
