@@ -27,6 +27,7 @@ namespace FenteRa.SeldaNor.Controls
             // Declared evidence handling sets the form components itself; every other ending
             // restores the lookup state.
             bool olfCaseShown = false;
+            bool workComplete = false;
 
             clearOlfTabPage();
             SetOlfFormComponents(false, false);
@@ -73,7 +74,7 @@ namespace FenteRa.SeldaNor.Controls
                 }
                 else if (arbCase is TrsArbitrationCase trsCase)
                 {
-                    selectTrsCase(trsCase);
+                    workComplete = selectTrsCase(trsCase);
                 }
             }
             catch (Exception exc)
@@ -90,6 +91,8 @@ namespace FenteRa.SeldaNor.Controls
                     StatusBarReady();
                 }
             }
+            // The host asked to close once the document was sent.
+            if (workComplete) closeForm();
         }
 
         /// <summary>
@@ -138,7 +141,8 @@ namespace FenteRa.SeldaNor.Controls
         /// predefined evidence item or to new evidence types; both dialogs send through
         /// trsSelectEvidTypesForm_TrsSendDoc.
         /// </summary>
-        private void selectTrsCase(TrsArbitrationCase trsCase)
+        /// <returns>True when the document was sent and the host wants the application closed.</returns>
+        private bool selectTrsCase(TrsArbitrationCase trsCase)
         {
             var trsCaseFoundArgs = new TrsCaseFoundEventArgs
             {
@@ -148,7 +152,7 @@ namespace FenteRa.SeldaNor.Controls
             TrsCaseFound(this, trsCaseFoundArgs);
             if (trsCaseFoundArgs.Handled)
             {
-                return;
+                return false;
             }
 
             // Without predefined evidence the only choice is new evidence.
@@ -187,8 +191,8 @@ namespace FenteRa.SeldaNor.Controls
             if (documentSent)
             {
                 textBox_ClaimOrDocket.Text = string.Empty;
-                if (workComplete) closeForm();
             }
+            return documentSent && workComplete;
         }
 
         /// <summary>

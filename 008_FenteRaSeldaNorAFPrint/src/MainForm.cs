@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -257,12 +258,21 @@ namespace FenteRa.SeldaNor.AFPrint
         }
 
         /// <summary>
-        /// The control is still inside its case lookup when the event returns, so the form
-        /// closes once that has finished.
+        /// The control is still inside its case lookup when the event returns (and pumps messages
+        /// there), so the form closes once no method of the control is on the stack any more.
         /// </summary>
         private void closeAfterSend()
         {
-            this.BeginInvoke((MethodInvoker)this.Close);
+            var closeTimer = new Timer { Interval = 50 };
+            closeTimer.Tick += (s, e) =>
+            {
+                if (!new StackTrace().GetFrames().Any(o => o.GetMethod().DeclaringType == typeof(MainFormControl)))
+                {
+                    closeTimer.Dispose();
+                    this.Close();
+                }
+            };
+            closeTimer.Start();
         }
 
         private void setupEvidenceFileForm(Form form)

@@ -42,9 +42,9 @@ namespace FenteRa.SeldaNor.Tests
         public AFPrintTests()
         {
             EvidenceHub.Start();
-            var fa = new log4net.Appender.FileAppender { File = "/tmp/h7run/test.log", Layout = new log4net.Layout.PatternLayout("%date %-5level %logger - %message%newline") };
-            fa.ActivateOptions();
-            log4net.Config.BasicConfigurator.Configure(fa); // DEBUGH7
+            // The stand-in answers on pool threads while this (pool) thread waits in the dialogs'
+            // web calls: without spare pool threads the calls time out.
+            ThreadPool.SetMinThreads(16, 16);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "cfg"));
             var config = new AFConfigSettings(null);
             spool = config.SpoolFolder;

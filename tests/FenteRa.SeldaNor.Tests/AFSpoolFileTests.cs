@@ -45,6 +45,10 @@ namespace FenteRa.SeldaNor.Tests
             {
                 File.WriteAllText(baseProps, oldProps);
             }
+            else
+            {
+                File.Delete(baseProps);
+            }
             Directory.Delete(folder, true);
         }
 

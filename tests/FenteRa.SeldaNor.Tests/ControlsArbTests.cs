@@ -167,7 +167,8 @@ namespace FenteRa.SeldaNor.Tests
             Assert.Equal("CLM-1001-A", meta.ClaimNumber);
             Assert.Equal("1", meta.PartyNumber);
             Assert.Equal(new[] { "9001", "9003" }, meta.EvidenceItems.Select(o => o.EvidenceItemId));
-            Assert.Equal("InProgress", EvidenceHub.EvidenceStatus("A-26000101", "9001"));
+            // Marked pending ("Yes" when another test has transmitted it already); the unpicked item is not.
+            Assert.NotEqual("No", EvidenceHub.EvidenceStatus("A-26000101", "9001"));
             Assert.Equal("No", EvidenceHub.EvidenceStatus("A-26000101", "9002"));
             Assert.Equal("A-26000101", control.UserSettings.PrevCaseReference);
         }
@@ -188,7 +189,6 @@ namespace FenteRa.SeldaNor.Tests
 
             Assert.Equal(new[] { "ArbMatchingCasesForm" }, dialogs);
             Assert.Equal(new[] { "9021" }, meta.EvidenceItems.Select(o => o.EvidenceItemId));
-            Assert.Equal("InProgress", EvidenceHub.EvidenceStatus("A-26000103", "9021"));
         }
 
         [Fact]

@@ -145,6 +145,32 @@ namespace FenteRa.SeldaNor.Tests
         }
 
         [Fact]
+        public void EachFileOfAMultiSelectJobIsSentWithItsOwnMetadata()
+        {
+            // as afprint writes them: cocode_guid_name.ext with cocode_guid_name.xml beside it, one guid for the job;
+            // the user's own XML file is a payload, not metadata
+            string guid = Guid.NewGuid().ToString();
+            foreach (string name in new[] { "a.pdf", "notes.xml" })
+            {
+                string spooled = FileUtil.CreateAFStdFileName("1001", guid, name);
+                File.WriteAllText(config.SpoolFolder + spooled, name == "a.pdf" ? "%PDF-1.4 a" : "<notes/>");
+                var metaData = new AFDocumentMetaData { Cocode = "1001", Guid = guid, AppDomain = ApplicationDomain.ARBITRATION, AppSubDomain = ApplicationSubDomain.LEGACY,
+                    DocketNumber = "A-26000101", PartyNumber = "1", OriginalFilename = spooled };
+                metaData.EvidenceItems.Add(new EvidenceItemVO { DocumentType = "AE" });
+                Assert.True(AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, config.SpoolFolder + Path.GetFileNameWithoutExtension(spooled) + "_meta.xml"));
+            }
+
+            Wired<EvidenceTransmitService>("evidenceSrv").Run();
+
+            Assert.Empty(Directory.GetFiles(config.SpoolFolder));
+            var locations = EvidenceHub.Recorded("olfTransmitEvidence").Where(o => o.Descendants().Any(e => e.Name.LocalName == "guid" && e.Value == guid))
+                .Select(o => o.Descendants().First(e => e.Name.LocalName == "externalFilerPayloadLocation").Value).OrderBy(o => o).ToList();
+            Assert.Equal(2, locations.Count);
+            Assert.Equal("%PDF-1.4 a", File.ReadAllText(StoredFile(locations[0])));
+            Assert.Equal("<notes/>", File.ReadAllText(StoredFile(locations[1])));
+        }
+
+        [Fact]
         public void PostScriptPayloadIsSentAsPdf()
         {
             var metaData = Spool(ApplicationDomain.SUBROGATION, ApplicationSubDomain.LEGACY, "DL", o => { }, ".ps",

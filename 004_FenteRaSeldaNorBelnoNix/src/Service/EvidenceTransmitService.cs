@@ -50,9 +50,8 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
             {
                 return;
             }
-            // payload files named like "cocode_guid_name.xml" are not metadata files
-            List<string> metaFiles = FileUtil.GetFilesByWildcard(WatchFolder, "*.xml")
-                .Where(o => FileUtil.StripAFStdFileName(Path.GetFileName(o)) == Path.GetFileName(o)).ToList();
+            // a spooled file of the user's ("cocode_guid_name.xml") may be XML too: metadata files hold an AFDocument
+            List<string> metaFiles = FileUtil.GetFilesByWildcard(WatchFolder, "*.xml").Where(isMetaDataFile).ToList();
             if (metaFiles.Count == 0)
             {
                 return;
@@ -93,9 +92,12 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
         private void transmitDocument(string metaFile, string webDavUrl, IRootAction rootAction)
         {
             string baseName = Path.GetFileNameWithoutExtension(metaFile);
-            List<string> payload = FileUtil.GetFilesByWildcard(WatchFolder, baseName + "*")
-                .Where(o => !o.Equals(metaFile, StringComparison.OrdinalIgnoreCase)).ToList();
             AFDocumentMetaData metaData = AFDocumentMetaData.ReadDocumentMetaDataFromXml(metaFile);
+            // the payload is the spooled file the metadata names (one of several files of a multi-select job),
+            // else every file of the document's base name
+            string named = metaData == null || string.IsNullOrEmpty(metaData.OriginalFilename) ? null : Path.Combine(WatchFolder, metaData.OriginalFilename);
+            List<string> payload = named != null && File.Exists(named) ? new List<string> { named }
+                : FileUtil.GetFilesByWildcard(WatchFolder, baseName + "*").Where(o => !o.Equals(metaFile, StringComparison.OrdinalIgnoreCase) && !isMetaDataFile(o)).ToList();
             if (metaData == null)
             {
                 handleFailure(metaFile, payload, false);
@@ -107,6 +109,21 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                 : metaData.OriginalFilename;
             updateDashboard(metaData, fileName, DocumentStatus.Transmitting);
             updateDashboard(metaData, fileName, sendDocument(metaFile, metaData, payload, webDavUrl, rootAction));
+        }
+
+        private static bool isMetaDataFile(string path)
+        {
+            try
+            {
+                using (var reader = System.Xml.XmlReader.Create(path))
+                {
+                    return reader.MoveToContent() == System.Xml.XmlNodeType.Element && reader.LocalName == "AFDocument";
+                }
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
         }
 
         private DocumentStatus sendDocument(string metaFile, AFDocumentMetaData metaData, List<string> payload, string webDavUrl, IRootAction rootAction)

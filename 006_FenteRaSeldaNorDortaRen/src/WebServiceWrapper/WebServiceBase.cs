@@ -110,7 +110,18 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
                     }
                     // The proxy is process-wide through WebRequest.DefaultWebProxy, so it must be
                     // set before the call.
-                    result = Invoke(webRequestTracer);
+                    // Mono's blocking SOAP call waits for work posted to the caller's WinForms
+                    // synchronization context, which a call on the UI thread never runs: call without it.
+                    var uiContext = System.Threading.SynchronizationContext.Current;
+                    System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+                    try
+                    {
+                        result = Invoke(webRequestTracer);
+                    }
+                    finally
+                    {
+                        System.Threading.SynchronizationContext.SetSynchronizationContext(uiContext);
+                    }
                     webRequestTracer.Stop(200);
                     sResult.Status = StatusType.SUCCESS;
                 }
