@@ -147,6 +147,8 @@ namespace EvidenceHubStandIn
         {
             byte[] bytes = Encoding.UTF8.GetBytes(body ?? string.Empty);
             ctx.Response.StatusCode = status;
+            // one request a connection: Mono's listener now and then answers 400 to a request on a reused connection
+            ctx.Response.KeepAlive = false;
             ctx.Response.ContentType = contentType;
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -197,6 +199,7 @@ namespace EvidenceHubStandIn
                         break;
                     }
                     byte[] bytes = File.ReadAllBytes(full);
+                    ctx.Response.KeepAlive = false;
                     ctx.Response.ContentType = "application/octet-stream";
                     ctx.Response.ContentLength64 = bytes.Length;
                     ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
