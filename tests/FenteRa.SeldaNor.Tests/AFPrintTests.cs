@@ -14,6 +14,7 @@ using FenteRa.SeldaNor.DortaRen;
 using FenteRa.SeldaNor.DortaRen.Domain;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
+using static FenteRa.SeldaNor.Tests.WinFormsUi;
 
 namespace FenteRa.SeldaNor.Tests
 {
@@ -64,20 +65,6 @@ namespace FenteRa.SeldaNor.Tests
             tray.Kill();
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfigHome);
             Directory.Delete(folder, true);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 25; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private void AnswerDialogs(object sender, EventArgs e)
@@ -133,7 +120,7 @@ namespace FenteRa.SeldaNor.Tests
         {
             form = new MainForm(new[] { props }.Concat(args).ToArray());
             form.Show();
-            Pump();
+            Pump(25);
             Assert.Equal("SeldaNor - AFPrint", form.Text);
             var control = Find<MainFormControl>(form, "mainFormControl");
             Assert.True(control.Initialized);
@@ -152,10 +139,10 @@ namespace FenteRa.SeldaNor.Tests
             MainFormControl control = Open("job1");
 
             Find<Button>(control, "button_SubroSelectMultiple").PerformClick();
-            Pump();
+            Pump(25);
             Find<TextBox>(control, "textBox_ClaimNumber").Text = "SUB-1001-88";
             Find<Button>(control, "button_SubroSendDoc").PerformClick();
-            Pump();
+            Pump(25);
 
             AFDocumentMetaData meta = Read(spool + "1001_job1.xml");
             Assert.Equal(ApplicationType.AFPRINT_CLASSIC, meta.ApplicationType);
@@ -181,7 +168,7 @@ namespace FenteRa.SeldaNor.Tests
             {
                 MainFormControl control = Open("job2");
                 Find<Button>(control, "button_SubroCancel").PerformClick();
-                Pump();
+                Pump(25);
             }
 
             Assert.True(form.IsDisposed);
@@ -206,10 +193,10 @@ namespace FenteRa.SeldaNor.Tests
         {
             caseToPick = caseRef;
             Find<RadioButton>(control, "radioButton_Arbitration").Checked = true;
-            Pump();
+            Pump(25);
             Find<TextBox>(control, "textBox_ClaimOrDocket").Text = caseRef;
             Find<Button>(control, "button_SelectEvidence").PerformClick();
-            Pump();
+            Pump(25);
         }
 
         [Fact]

@@ -15,6 +15,7 @@ using FenteRa.SeldaNor.DortaRen.OpenKit.NoOp;
 using FenteRa.SeldaNor.DortaRen.WebServiceWrapper;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
+using static FenteRa.SeldaNor.Tests.WinFormsUi;
 
 namespace FenteRa.SeldaNor.Tests
 {
@@ -91,20 +92,6 @@ namespace FenteRa.SeldaNor.Tests
                     form.Close();
                 }
                 answering.Remove(form);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
             }
         }
 

@@ -9,6 +9,7 @@ using FenteRa.SeldaNor.Controls.Events;
 using FenteRa.SeldaNor.Controls.Model;
 using FenteRa.SeldaNor.DortaRen.Domain;
 using Xunit;
+using static FenteRa.SeldaNor.Tests.WinFormsUi;
 
 namespace FenteRa.SeldaNor.Tests
 {
@@ -47,11 +48,6 @@ namespace FenteRa.SeldaNor.Tests
             return spool + Cocode + "_" + Guid + "_" + name;
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         private static void Invoke(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
@@ -76,15 +72,6 @@ namespace FenteRa.SeldaNor.Tests
             Pump();
             timer.Stop();
             form.Dispose();
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
         }
 
         private static void Assign(EvidenceFileControl ctl, string file, string code)

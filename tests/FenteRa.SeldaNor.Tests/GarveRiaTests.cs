@@ -22,6 +22,7 @@ using FenteRa.SeldaNor.GarveRia.Scanner.Dosadi;
 using FenteRa.SeldaNor.GarveRiaStatus;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
+using static FenteRa.SeldaNor.Tests.WinFormsUi;
 
 namespace FenteRa.SeldaNor.Tests
 {
@@ -92,20 +93,6 @@ namespace FenteRa.SeldaNor.Tests
                     dialog.Close();
                 }
             }
-        }
-
-        private static void Pump()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
         }
 
         private MainFormControl OpenGarveRia()
