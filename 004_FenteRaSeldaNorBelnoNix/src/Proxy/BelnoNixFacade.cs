@@ -112,30 +112,7 @@ namespace FenteRa.SeldaNor.Proxy
             string sInput = Path.Combine(AFProperties.Instance.TempFolder, sBaseFileName + ".pdf");
             string sOutputName = sBaseFileName + "_opt.pdf";
             string sOutput = Path.Combine(AFProperties.Instance.TempFolder, sOutputName);
-            var startInfo = new ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -dSAFER -sDEVICE=pdfwrite -dPDFSETTINGS=/"
-                + BelnoNix.Properties.Settings.Default.GhostScript_PDFProfile + (suppressPDFBookMarks ? " -dNO_PDFMARK_OUTLINES" : "")
-                + " -sOutputFile=\"" + sOutput + "\" \"" + sInput + "\"");
-            startInfo.UseShellExecute = false;
-            startInfo.CreateNoWindow = true;
-            AFProperties.Instance.LastGhostScriptError = -1;
-            try
-            {
-                using (Process gs = Process.Start(startInfo))
-                {
-                    if (!gs.WaitForExit(BelnoNix.Properties.Settings.Default.GhostScript_TimeOut))
-                    {
-                        gs.Kill();
-                        BelnoNixLogger.WriteWarningLog("Ghostscript timed out optimizing " + sInput);
-                        return null;
-                    }
-                    AFProperties.Instance.LastGhostScriptError = gs.ExitCode;
-                }
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                BelnoNixLogger.WriteWarningLog("Ghostscript could not be started: " + ex.Message);
-                return null;
-            }
+            AFProperties.Instance.LastGhostScriptError = BelnoNix.GhostScript.PdfWrite(sInput, sOutput, suppressPDFBookMarks ? " -dNO_PDFMARK_OUTLINES" : "");
             if (AFProperties.Instance.LastGhostScriptError != 0 || !File.Exists(sOutput))
             {
                 return null;

@@ -223,30 +223,18 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                 return result;
             }
             string pdfFile = Path.ChangeExtension(psFile, ".pdf");
-            var startInfo = new ProcessStartInfo("gs", "-q -dNOPAUSE -dBATCH -dSAFER -sDEVICE=pdfwrite -dPDFSETTINGS=/"
-                + Properties.Settings.Default.GhostScript_PDFProfile + " -sOutputFile=\"" + pdfFile + "\" \"" + psFile + "\"");
-            startInfo.UseShellExecute = false;
-            startInfo.CreateNoWindow = true;
             try
             {
-                using (Process gs = Process.Start(startInfo))
+                int exitCode = GhostScript.PdfWrite(psFile, pdfFile);
+                if (exitCode != 0 || !File.Exists(pdfFile))
                 {
-                    if (!gs.WaitForExit(Properties.Settings.Default.GhostScript_TimeOut))
-                    {
-                        gs.Kill();
-                        log.Error("Ghostscript timed out converting " + psFile);
-                        result.ConvertStatus = ConversionStatus.ERROR;
-                    }
-                    else if (gs.ExitCode != 0 || !File.Exists(pdfFile))
-                    {
-                        log.Error("Ghostscript failed (exit code " + gs.ExitCode + ") converting " + psFile);
-                        result.ConvertStatus = ConversionStatus.ERROR;
-                    }
+                    log.Error("Ghostscript failed (exit code " + exitCode + ") converting " + psFile);
+                    result.ConvertStatus = ConversionStatus.ERROR;
                 }
             }
             catch (System.Exception ex)
             {
-                log.Error("Ghostscript could not be started", ex);
+                log.Error("Ghostscript could not be run", ex);
                 result.ConvertStatus = ConversionStatus.ERROR;
             }
             if (result.ConvertStatus != ConversionStatus.SUCCESS)
