@@ -522,6 +522,8 @@ namespace FenteRa.SeldaNor.Controls
             else
             {
                 BindingSource bindingSource = GridView_DeclEvidence.DataSource as BindingSource;
+                // A shorter list may not reach the old position: start from the first row.
+                bindingSource.Position = 0;
                 if (selectedItems.Count == 0)
                 {
                     //clear all items for grid

@@ -40,14 +40,12 @@ namespace FenteRa.SeldaNor.Tests
         {
             EvidenceHub.Start();
             var config = new AFConfigSettings(null);
-            if (!File.Exists(Path.Combine(config.DataRootFolder, AFSettingsManager.PRIMARY_FILENAME)))
-            {
-                AFSettingsManager downloaded;
-                new SettingsService("afuser", new NetworkCredential(string.Empty, "Secret#1").SecurePassword, "1001")
-                    .CallWebService(out downloaded, new NoOpOpenKit().CreateSession().EnterAction("test"));
-                Directory.CreateDirectory(config.DataRootFolder);
-                AFSettingsManager.WriteAFSettingsToXml(downloaded, config.DataRootFolder);
-            }
+            // The hub's current evidence types (the shipped or an older download may lack the TRS ones).
+            AFSettingsManager downloaded;
+            new SettingsService("afuser", new NetworkCredential(string.Empty, "Secret#1").SecurePassword, "1001")
+                .CallWebService(out downloaded, new NoOpOpenKit().CreateSession().EnterAction("test"));
+            Directory.CreateDirectory(config.DataRootFolder);
+            AFSettingsManager.WriteAFSettingsToXml(downloaded, config.DataRootFolder);
             dir = Path.Combine(Path.GetTempPath(), "h10arb_" + Guid.NewGuid().ToString("N"));
             spool = Path.Combine(dir, "spool") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(spool);
@@ -161,6 +159,31 @@ namespace FenteRa.SeldaNor.Tests
         }
 
         [Fact]
+        public void RemovingTheLastOfTwoDeclaredItemsLeavesTheFirst()
+        {
+            PickOlfCase("A-26000101");
+            answers[typeof(SelectDeclaredEvidenceForm)] = f =>
+            {
+                var list = Find<CheckedListBox>(f, "checkedListBox_DeclEvidence");
+                var items = ((SelectDeclaredEvidenceForm)f).DeclaredEvidenceItems;
+                for (int i = 0; i < items.Count; i++)
+                {
+                    list.SetItemChecked(i, items[i].DeclaredEvidenceId != 9002);
+                }
+                f.AcceptButton.PerformClick();
+            };
+            Lookup("CLM-1001-A", null);
+            var grid = Find<DataGridView>(control, "GridView_DeclEvidence");
+            Assert.Equal(2, grid.Rows.Count);
+
+            grid.CurrentCell = grid[0, 1];
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<LinkLabel>(control, "linkLabel_RemoveDeclEvidence"), new object[] { EventArgs.Empty });
+            Pump();
+
+            Assert.Equal(9001, ((DeclaredEvidenceItem)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).DeclaredEvidenceId);
+        }
+
+        [Fact]
         public void HostHandlingDeclaredEvidenceFoundSkipsTheControlsDialog()
         {
             PickOlfCase("A-26000103");
@@ -211,20 +234,27 @@ namespace FenteRa.SeldaNor.Tests
                 var list = Find<CheckedListBox>(f, "checkedListBox_EvidenceTypes");
                 var types = list.Items.Cast<EvidenceType>().ToList();
                 list.SetItemChecked(types.FindIndex(o => o.Code == "TO"), true);
-                EvidenceType other = types.First(o => o.Code == "XO");
+                EvidenceType other = types.First(o => o.Code == "OT");
                 list.SetItemChecked(types.IndexOf(other), true);
+                // "Other" without a description is refused with the product's alert.
+                Find<Button>(f, "button_SendDoc").PerformClick();
                 var descr = Find<TextBox>(f, "gentb_" + other.Id);
                 descr.Text = "Winch fee";
                 // The description is taken when the box loses focus.
                 typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(descr, new object[] { EventArgs.Empty });
                 Find<Button>(f, "button_SendDoc").PerformClick();
             };
+            // A timer does not tick inside its own tick: a second one answers the alert.
+            var alertTimer = new Timer { Interval = 50 };
+            alertTimer.Tick += AnswerDialogs;
+            alertTimer.Start();
 
             AFDocumentMetaData meta = Lookup("TRS-500123", null);
+            alertTimer.Dispose();
 
-            Assert.Equal(new[] { "ArbMatchingCasesForm", "TrsDialogResultForm", "SelectEvidenceForm" }, dialogs);
+            Assert.Equal(new[] { "ArbMatchingCasesForm", "TrsDialogResultForm", "SelectEvidenceForm", "Test - Evidence Description Error" }, dialogs);
             Assert.Equal("TRS-500123", meta.TrsCaseId);
-            Assert.Equal(new[] { "TO", "XO" }, meta.EvidenceItems.Select(o => o.DocumentType));
+            Assert.Equal(new[] { "TO", "OT" }, meta.EvidenceItems.Select(o => o.DocumentType));
             Assert.Equal(new[] { null, "Winch fee" }, meta.EvidenceItems.Select(o => o.EvidenceDescription));
         }
 
