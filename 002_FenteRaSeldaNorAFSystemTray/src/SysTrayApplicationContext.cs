@@ -37,6 +37,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
         private readonly string username;
 
         private readonly string commonDataFolder;
+
+        // the UI thread, where the worker threads raise balloons and end the application
+        private readonly SynchronizationContext uiContext = new WindowsFormsSynchronizationContext();
 		
 		public SysTrayApplicationContext()
 		{
@@ -218,7 +221,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 							                string msg = "Claim Number: " + transDoc.ClaimNumber + "\nSubmission Date: " +
 							                             transDoc.SubmittedOn;
 							                notifyIcon.BalloonTipText = msg;
-							                notifyIcon.ShowBalloonTip(10000);
+							                uiContext.Post(o => notifyIcon.ShowBalloonTip(10000), null);
 							                // A short pause between balloons so several alerts in
 							                // one pass are not replaced at once.
 							                Thread.Sleep(500);
@@ -293,7 +296,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
                     CoreMonitorService.Instance.Stop();
 
                     // stop dashboard exe , and worker threads in this method
-                    exitApplication();
+                    uiContext.Send(o => exitApplication(), null);
 
                 }
                 else

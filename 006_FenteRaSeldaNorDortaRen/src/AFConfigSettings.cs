@@ -67,11 +67,17 @@ namespace FenteRa.SeldaNor.DortaRen
         }
 
         /// <summary>
-        /// Per-user roaming data folder (ends with a separator); needs no properties file.
+        /// Per-user roaming data folder (ends with a separator); needs no properties file. It is
+        /// created when missing, so a new user's first write finds it.
         /// </summary>
         public string UserRoamingDataFolder
         {
-            get { return FolderOf(Environment.SpecialFolder.ApplicationData); }
+            get
+            {
+                string folder = FolderOf(Environment.SpecialFolder.ApplicationData);
+                Directory.CreateDirectory(folder);
+                return folder;
+            }
         }
 
         /// <summary>

@@ -35,8 +35,8 @@ namespace FenteRa.SeldaNor.Tests
         public MonitorFixture()
         {
             EvidenceHub.Start();
+            // a new user: no per-user data folder yet
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
-            Directory.CreateDirectory(Config.SpoolFolder);
             AFConfigPathManager.Instance.SeldaNorRoamingDataFolder = Config.UserRoamingDataFolder;
             // install step: the shipped server settings in the data folder
             Directory.CreateDirectory(Config.DataRootFolder);
@@ -44,6 +44,8 @@ namespace FenteRa.SeldaNor.Tests
             File.Copy(ShippedFile("seldanor.properties"), PropertiesFile, true);
             CoreMonitorService.Instance.Start();
             CoreMonitorService.Instance.Stop();
+            // the folder a sending program creates on its first start
+            Directory.CreateDirectory(Config.SpoolFolder);
         }
 
         public static string ShippedFile(string name)
