@@ -4,12 +4,18 @@ using FenteRa.SeldaNor.DortaRen;
 using FenteRa.SeldaNor.Proxy;
 using FenteRa.SeldaNor.BelnoNix;
 
+// the library's own log lines go to the console
+var logConfigMessages = log4net.Config.BasicConfigurator.Configure();
 var settings = new AFConfigSettings("seldanor.properties");
 bool loaded = settings.LoadProperties();
 var facade = new BelnoNixFacade(settings.UserId, settings.Password);
 IntPtr instance;
 bool online;
-Console.WriteLine("login: " + facade.OpenSeldaNorAndLogin(out instance, out online));
-new Downloader(facade).GetDocuments(instance);
-new BulkAFSpoolFile(facade).CreateBulkSpoolFile();
-Console.WriteLine("store: " + System.IO.File.ReadAllText(System.IO.Path.Combine(AFConfigPathManager.Instance.SeldaNorRoamingDataFolder, "BelnoNix.xml")));
+bool login = facade.OpenSeldaNorAndLogin(out instance, out online);
+Console.WriteLine("login: " + login);
+if (login)
+{
+    new Downloader(facade).GetDocuments(instance);
+    new BulkAFSpoolFile(facade).CreateBulkSpoolFile();
+    Console.WriteLine("store: " + System.IO.File.ReadAllText(System.IO.Path.Combine(AFConfigPathManager.Instance.SeldaNorRoamingDataFolder, "BelnoNix.xml")));
+}

@@ -310,6 +310,8 @@ namespace FenteRa.SeldaNor.AFPrint
             }
 
             mainFormControl.MarkEvidencePending(pendingItems, olfCase.DocketNumber);
+            // for Use Prior Claim, as the control's own send does
+            mainFormControl.SaveUserSettingsForArb(new AFConfigSettings(this.propFilePath).GetUserSettingsPath(), olfCase.DocketNumber);
         }
 
         private void TrsSendDocument(object sender, TrsSendDocumentEventArgs e)
@@ -345,6 +347,7 @@ namespace FenteRa.SeldaNor.AFPrint
                 this.writeFileMetaData(metaData, evidenceFile);
             }
 
+            mainFormControl.SaveUserSettingsForArb(new AFConfigSettings(this.propFilePath).GetUserSettingsPath(), mainFormControl.ArbCaseRef);
             e.DocumentSent = true;
             e.CloseApplication = true;
         }
@@ -356,7 +359,8 @@ namespace FenteRa.SeldaNor.AFPrint
             metaData.AppDomain = ApplicationDomain.ARBITRATION;
             metaData.AppSubDomain = subDomain;
             metaData.ApplicationType = ApplicationType.AFPRINT_MULTISELECT;
-            metaData.Guid = this.guid;
+            // each file is a document of its own (and a dashboard row); its spooled name keeps the job guid
+            metaData.Guid = Guid.NewGuid().ToString();
             metaData.OriginalFilename = Path.GetFileName(evidenceFile.FullPath);
             metaData.LinkToNextCase = false;
             metaData.SetCaseAssociations(null);

@@ -28,11 +28,9 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
         private static string errorText = string.Empty;
         private static string multipageFile;
 
-        // settings and the open source's capabilities
-        private static bool hideUI, indicators, feederSelected, autoFeed, autoScan, duplexEnabled, multiTransfer;
-        private static int logLevel, jpegQuality = 75, autoDeskew, paperSize, units, pixelType, bitDepth = 8, xferCount = 1;
-        private static double xResolution = 100.0D, yResolution = 100.0D, threshold = 128.0D;
-        private static string appTitle = string.Empty;
+        // the open source's capabilities that are read back; the other settings are accepted and not kept
+        private static bool feederSelected;
+        private static double xResolution = 100.0D, threshold = 128.0D;
 
         private static bool SourceOpen
         {
@@ -40,7 +38,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
         }
 
         // setup
-        public static void LogFile(int level) { logLevel = level; }
+        public static void LogFile(int level) { }
 
         public static void SetVendorKey(string vendorName, int key)
         {
@@ -48,11 +46,11 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
             registered = false;
         }
 
-        public static void SetAppTitle(string title) { appTitle = title ?? string.Empty; }
-        public static void SetHideUI(bool hide) { hideUI = hide; }
-        public static void SetIndicators(bool show) { indicators = show; }
-        public static void SetJpegQuality(int quality) { jpegQuality = quality; }
-        public static void SetAutoDeskew(int mode) { autoDeskew = mode; }
+        public static void SetAppTitle(string title) { }
+        public static void SetHideUI(bool hide) { }
+        public static void SetIndicators(bool show) { }
+        public static void SetJpegQuality(int quality) { }
+        public static void SetAutoDeskew(int mode) { }
 
         // sources
         public static string DefaultSourceName()
@@ -121,7 +119,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
             // a new session starts without a pending error and with the source's defaults
             errorCode = 0;
             errorText = string.Empty;
-            feederSelected = autoFeed = autoScan = duplexEnabled = false;
+            feederSelected = false;
             state = 4;
             return true;
         }
@@ -160,18 +158,18 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
         /// <summary>0 no duplex, 1 one-pass duplex, -1 no source open.</summary>
         public static int GetDuplexSupport() { return SourceOpen ? 1 : -1; }
 
-        public static bool SetPaperSize(int size) { return Cap(() => paperSize = size); }
-        public static bool SetUnits(int unit) { return Cap(() => units = unit); }
-        public static bool SetResolution(double dpi) { return Cap(() => xResolution = yResolution = dpi); }
+        public static bool SetPaperSize(int size) { return Cap(() => { }); }
+        public static bool SetUnits(int unit) { return Cap(() => { }); }
+        public static bool SetResolution(double dpi) { return Cap(() => xResolution = dpi); }
         public static bool SetXResolution(double dpi) { return Cap(() => xResolution = dpi); }
-        public static bool SetYResolution(double dpi) { return Cap(() => yResolution = dpi); }
+        public static bool SetYResolution(double dpi) { return Cap(() => { }); }
         public static double GetCurrentResolution() { return SourceOpen ? xResolution : -1.0D; }
-        public static bool SetPixelType(int type) { return Cap(() => pixelType = type); }
-        public static bool SetBitDepth(int depth) { return Cap(() => bitDepth = depth); }
+        public static bool SetPixelType(int type) { return Cap(() => { }); }
+        public static bool SetBitDepth(int depth) { return Cap(() => { }); }
         public static double GetCurrentThreshold() { return SourceOpen ? threshold : -1.0D; }
         public static bool SetThreshold(double value) { return Cap(() => threshold = value); }
-        public static bool SetXferCount(int count) { return Cap(() => xferCount = count); }
-        public static bool SetMultiTransfer(bool multi) { multiTransfer = multi; return true; }
+        public static bool SetXferCount(int count) { return Cap(() => { }); }
+        public static bool SetMultiTransfer(bool multi) { return true; }
 
         // feeder
         public static bool HasFeeder() { return SourceOpen; }
@@ -179,9 +177,9 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner.Dosadi
         public static bool SelectFeeder(bool feeder) { return Cap(() => feederSelected = feeder); }
         /// <summary>The virtual feeder always holds paper.</summary>
         public static bool IsFeederLoaded() { return SourceOpen && feederSelected; }
-        public static bool SetAutoFeed(bool on) { return Cap(() => autoFeed = on); }
-        public static bool SetAutoScan(bool on) { return Cap(() => autoScan = on); }
-        public static bool EnableDuplex(bool on) { return Cap(() => duplexEnabled = on); }
+        public static bool SetAutoFeed(bool on) { return Cap(() => { }); }
+        public static bool SetAutoScan(bool on) { return Cap(() => { }); }
+        public static bool EnableDuplex(bool on) { return Cap(() => { }); }
 
         // acquisition and files
         /// <summary>Acquires one page as a DIB handle. Refused (zero handle) while the toolkit is not registered.</summary>

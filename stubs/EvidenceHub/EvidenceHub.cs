@@ -156,7 +156,7 @@ namespace EvidenceHubStandIn
         }
 
         // WebDAV: MKCOL makes a collection (405 if it exists, 409 without parent), PUT stores a file
-        // (409 without parent collection), GET reads one back.
+        // (409 without parent collection).
         private static void WebDav(HttpListenerContext ctx, string relPath)
         {
             string root = Path.Combine(StoreFolder, "webdav");
@@ -191,19 +191,6 @@ namespace EvidenceHubStandIn
                         ctx.Request.InputStream.CopyTo(fs);
                     }
                     Reply(ctx, existed ? 204 : 201, "text/plain", existed ? string.Empty : "Created");
-                    break;
-                case "GET":
-                    if (!File.Exists(full))
-                    {
-                        Reply(ctx, 404, "text/plain", "Not found");
-                        break;
-                    }
-                    byte[] bytes = File.ReadAllBytes(full);
-                    ctx.Response.KeepAlive = false;
-                    ctx.Response.ContentType = "application/octet-stream";
-                    ctx.Response.ContentLength64 = bytes.Length;
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    ctx.Response.Close();
                     break;
                 default:
                     Reply(ctx, 405, "text/plain", "Method not allowed");

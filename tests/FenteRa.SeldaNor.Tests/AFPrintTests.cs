@@ -221,6 +221,9 @@ namespace FenteRa.SeldaNor.Tests
             Assert.Equal("CLM-1001-A", a.ClaimNumber);
             Assert.Equal(new[] { "9001" }, a.EvidenceItems.Select(o => o.EvidenceItemId));
             Assert.Equal(new[] { "AP" }, b.EvidenceItems.Select(o => o.DocumentType));
+            // each file a document of its own (a dashboard row each), and the claim offered by Use Prior Claim
+            Assert.NotEqual(a.Guid, b.Guid);
+            Assert.Equal("A-26000101", AFUserSettings.ReadUserSettingsFromXml(new AFConfigSettings(null).GetUserSettingsPath()).PrevCaseReference);
             Assert.True(form.IsDisposed);
             Assert.Empty(alerts);
         }
@@ -245,6 +248,7 @@ namespace FenteRa.SeldaNor.Tests
             Assert.Equal(new[] { "TE" }, a.EvidenceItems.Select(o => o.DocumentType));
             Assert.Equal(new[] { "TP" }, b.EvidenceItems.Select(o => o.DocumentType));
             Assert.Equal("1001_job4_b.png", b.OriginalFilename);
+            Assert.Equal("TRS-500123", AFUserSettings.ReadUserSettingsFromXml(new AFConfigSettings(null).GetUserSettingsPath()).PrevCaseReference);
             Assert.True(form.IsDisposed);
             Assert.Empty(alerts);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -149,14 +150,16 @@ namespace FenteRa.SeldaNor.Tests
         [Fact]
         public void EachFileOfAMultiSelectJobIsSentWithItsOwnMetadata()
         {
-            // as afprint writes them: cocode_guid_name.ext with cocode_guid_name.xml beside it, one guid for the job;
-            // the user's own XML file is a payload, not metadata
+            // as afprint writes them: cocode_guid_name.ext (the job's guid) with cocode_guid_name.xml beside it, each
+            // metadata with a guid of its own; the user's own XML file is a payload, not metadata
             string guid = Guid.NewGuid().ToString();
+            var metaGuids = new List<string>();
             foreach (string name in new[] { "a.pdf", "notes.xml" })
             {
                 string spooled = FileUtil.CreateAFStdFileName("1001", guid, name);
                 File.WriteAllText(config.SpoolFolder + spooled, name == "a.pdf" ? "%PDF-1.4 a" : "<notes/>");
-                var metaData = new AFDocumentMetaData { Cocode = "1001", Guid = guid, AppDomain = ApplicationDomain.ARBITRATION, AppSubDomain = ApplicationSubDomain.LEGACY,
+                metaGuids.Add(Guid.NewGuid().ToString());
+                var metaData = new AFDocumentMetaData { Cocode = "1001", Guid = metaGuids.Last(), AppDomain = ApplicationDomain.ARBITRATION, AppSubDomain = ApplicationSubDomain.LEGACY,
                     DocketNumber = "A-26000101", PartyNumber = "1", OriginalFilename = spooled };
                 metaData.EvidenceItems.Add(new EvidenceItemVO { DocumentType = "AE" });
                 Assert.True(AFDocumentMetaData.WriteDocumentMetaDataToXml(metaData, config.SpoolFolder + Path.GetFileNameWithoutExtension(spooled) + "_meta.xml"));
@@ -165,11 +168,13 @@ namespace FenteRa.SeldaNor.Tests
             Wired<EvidenceTransmitService>("evidenceSrv").Run();
 
             Assert.Empty(Directory.GetFiles(config.SpoolFolder));
-            var locations = EvidenceHub.Recorded("olfTransmitEvidence").Where(o => o.Descendants().Any(e => e.Name.LocalName == "guid" && e.Value == guid))
+            var locations = EvidenceHub.Recorded("olfTransmitEvidence").Where(o => o.Descendants().Any(e => e.Name.LocalName == "guid" && metaGuids.Contains(e.Value)))
                 .Select(o => o.Descendants().First(e => e.Name.LocalName == "externalFilerPayloadLocation").Value).OrderBy(o => o).ToList();
             Assert.Equal(2, locations.Count);
             Assert.Equal("%PDF-1.4 a", File.ReadAllText(StoredFile(locations[0])));
             Assert.Equal("<notes/>", File.ReadAllText(StoredFile(locations[1])));
+            // a dashboard row each
+            Assert.Equal(2, ZalnoNorManager.ReadDocumentsFromXml(config.UserRoamingDataFolder).EventDetails.Count(o => metaGuids.Contains(o.MetadataGuid)));
         }
 
         [Fact]
