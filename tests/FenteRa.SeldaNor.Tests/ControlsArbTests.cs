@@ -123,14 +123,7 @@ namespace FenteRa.SeldaNor.Tests
             };
         }
 
-        private void AcceptTrsCase(string choiceButton)
-        {
-            answers[typeof(ArbMatchingCasesForm)] = f => f.AcceptButton.PerformClick();
-            answers[typeof(TrsDialogResultForm)] = f => Find<Button>(f, choiceButton).PerformClick();
-        }
-
-        [Fact]
-        public void OlfSendWritesDeclaredEvidenceOfPickedCaseAndMarksItPending()
+        private void PickOlfCaseAndAllDeclaredEvidenceBut9002()
         {
             PickOlfCase("A-26000101");
             answers[typeof(SelectDeclaredEvidenceForm)] = f =>
@@ -143,6 +136,18 @@ namespace FenteRa.SeldaNor.Tests
                 }
                 f.AcceptButton.PerformClick();
             };
+        }
+
+        private void AcceptTrsCase(string choiceButton)
+        {
+            answers[typeof(ArbMatchingCasesForm)] = f => f.AcceptButton.PerformClick();
+            answers[typeof(TrsDialogResultForm)] = f => Find<Button>(f, choiceButton).PerformClick();
+        }
+
+        [Fact]
+        public void OlfSendWritesDeclaredEvidenceOfPickedCaseAndMarksItPending()
+        {
+            PickOlfCaseAndAllDeclaredEvidenceBut9002();
 
             AFDocumentMetaData meta = Lookup("CLM-1001-A", "button_OlfSendDoc");
 
@@ -161,17 +166,7 @@ namespace FenteRa.SeldaNor.Tests
         [Fact]
         public void RemovingTheLastOfTwoDeclaredItemsLeavesTheFirst()
         {
-            PickOlfCase("A-26000101");
-            answers[typeof(SelectDeclaredEvidenceForm)] = f =>
-            {
-                var list = Find<CheckedListBox>(f, "checkedListBox_DeclEvidence");
-                var items = ((SelectDeclaredEvidenceForm)f).DeclaredEvidenceItems;
-                for (int i = 0; i < items.Count; i++)
-                {
-                    list.SetItemChecked(i, items[i].DeclaredEvidenceId != 9002);
-                }
-                f.AcceptButton.PerformClick();
-            };
+            PickOlfCaseAndAllDeclaredEvidenceBut9002();
             Lookup("CLM-1001-A", null);
             var grid = Find<DataGridView>(control, "GridView_DeclEvidence");
             Assert.Equal(2, grid.Rows.Count);
