@@ -54,7 +54,8 @@ namespace FenteRa.SeldaNor.AFPrint
                 this.propFilePath = commandLineArgs[0];
                 this.guid = commandLineArgs[1];
                 mainFormControl.PathToPropertiesFile = this.propFilePath;
-                // The job guid names the payload, so every document of this job uses it.
+                // The job guid names the payload, so the control's own send uses it (a multi-select file
+                // gets a guid of its own, see createFileMetaData).
                 mainFormControl.MetaDataGuid = this.guid;
 
                 if (commandLineArgs.Length > 2)
