@@ -33,6 +33,7 @@ namespace FenteRa.SeldaNor.Controls
         private Point BOTTOMLOCATION;
         private Size FORMSIZELARGE;
         private Size FORMSIZESMALL;
+        private System.Drawing.Font boldCellFont;
 
         /// <summary>
         /// This is true only after OK has passed its checks. FormClosing reads it to decide whether
@@ -578,11 +579,11 @@ namespace FenteRa.SeldaNor.Controls
         private void ChangeCellColor(System.Windows.Forms.DataGridViewCellFormattingEventArgs evArgs, System.Drawing.Color color)
         {
             // SelectionForeColor is set as well, so an expired date stays red while its row is
-            // selected under full-row selection. The bold font is built from the cell's current
-            // font.
+            // selected under full-row selection. The bold font is built once, from the cell's
+            // font, and kept for every later formatting.
             System.Drawing.Font cellFont = evArgs.CellStyle.Font;
             evArgs.CellStyle.ForeColor = color;
-            evArgs.CellStyle.Font = new System.Drawing.Font(cellFont, System.Drawing.FontStyle.Bold);
+            evArgs.CellStyle.Font = boldCellFont ??= new System.Drawing.Font(cellFont, System.Drawing.FontStyle.Bold);
             evArgs.CellStyle.SelectionForeColor = color;
         }
         private void RenderRadioButton(DataGridViewCellPaintingEventArgs e)
@@ -637,7 +638,7 @@ namespace FenteRa.SeldaNor.Controls
             var trimmedText = WinformUtil.TrimTextToFit(text, (int)(e.CellBounds.Width * cellWidthScaleFactor), cellFont);
             // The selection colour is used when the cell is selected, so the hand-drawn text
             // follows the cell style like the other cells do.
-            var brush = new System.Drawing.SolidBrush(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor);
+            using var brush = new System.Drawing.SolidBrush(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor);
 
             // PAINT NEW TEXT
             e.Graphics.DrawString(trimmedText, cellFont, brush, e.CellBounds.X, e.CellBounds.Y + ROWTOPMARGIN);

@@ -207,8 +207,9 @@ namespace FenteRa.SeldaNor.Controls
         /// </summary>
         public Point GetLocationOnScreen()
         {
+            // Location is relative to the parent's client area, so the parent converts it.
             var controlScreenLocation = this.Location;
-            return this.PointToScreen(controlScreenLocation);
+            return this.Parent.PointToScreen(controlScreenLocation);
         }
         #endregion Events
 

@@ -374,15 +374,16 @@ namespace FenteRa.SeldaNor.Controls
                     checkedListBox_EvidenceTypes.ItemCheck += checkedListBox_EvidenceTypes_ItemCheck;
                 }
             }
-            else // DO NOT capture checkbox check @before the ItemCheck event at ItemCheck method
+            else // capture the flip below @ItemCheck, as for a checkbox click
             {
-                checkboxClicked = false;
+                // No item is under the click, and the list may or may not toggle the selected item
+                // itself. ItemCheck handles every flip, so the description entry and text box
+                // follow the check either way.
+                checkboxClicked = true;
                 if (checkedListBox_EvidenceTypes.SelectedIndex != -1)
                 {
-                    checkedListBox_EvidenceTypes.ItemCheck -= checkedListBox_EvidenceTypes_ItemCheck;
                     checkedListBox_EvidenceTypes.SetItemChecked(checkedListBox_EvidenceTypes.SelectedIndex,
                         !checkedListBox_EvidenceTypes.GetItemChecked(checkedListBox_EvidenceTypes.SelectedIndex));
-                    checkedListBox_EvidenceTypes.ItemCheck += checkedListBox_EvidenceTypes_ItemCheck;
                 }
             }
         }

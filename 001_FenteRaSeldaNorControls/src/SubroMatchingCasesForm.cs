@@ -181,8 +181,9 @@ namespace FenteRa.SeldaNor.Controls
                 return;
             }
 
-            // If spacebar is pressed (and we are not on Selected column), swap checkbox value.
-            if (e.KeyCode == Keys.Space && GridView_SubroCases.CurrentCell.ColumnIndex != 1)
+            // If spacebar is pressed (and we are not on Selected column), swap checkbox value. An
+            // empty grid has no current cell.
+            if (e.KeyCode == Keys.Space && GridView_SubroCases.CurrentCell != null && GridView_SubroCases.CurrentCell.ColumnIndex != 1)
             {
                 int row = GridView_SubroCases.CurrentRow.Index;
                 // Column 1 is CheckBoxItem, bound to SubroCase.Selected, because of the column

@@ -215,6 +215,7 @@ namespace FenteRa.SeldaNor.Controls
             // the user can correct the files and try again.
             button_SendDoc.Enabled = true;
             button_Cancel.Enabled = true;
+            evidenceFileControl_Trs.Enabled = true;
         }
 
 

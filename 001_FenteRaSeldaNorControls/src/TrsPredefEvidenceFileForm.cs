@@ -531,9 +531,11 @@ namespace FenteRa.SeldaNor.Controls
                 }
             }
 
+            // Reached when validation fails or the send is not reported as done, so the user can
+            // correct the files and try again.
             button_SendDoc.Enabled = true;
             button_Cancel.Enabled = true;
-
+            dataGridView_EvidenceFiles.Enabled = true;
         }
 
         bool validateTrsRequiredItems()

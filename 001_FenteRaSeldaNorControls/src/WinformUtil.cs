@@ -311,7 +311,7 @@ namespace FenteRa.SeldaNor.Controls
                     // Skips the rest of the current line so that nothing more from it is appended.
                     // The next iteration appends the newline character itself, and the following
                     // line starts fresh.
-                    while (i < text.Length && text[i] != Environment.NewLine[0])
+                    while (i < text.Length && text[i] != '\r' && text[i] != '\n')
                     {
                         i++;
                     }

@@ -74,7 +74,15 @@ namespace FenteRa.SeldaNor.AFSystemTray
       private void linkLabel_JalvotroDotOrg_Clicked(object sender,
          LinkLabelLinkClickedEventArgs e)
       {
-         Process.Start("https://www.company.example");
+         // As for the email link, a failed launch is only logged.
+         try
+         {
+            Process.Start("https://www.company.example");
+         }
+         catch (Exception eX)
+         {
+            log.Error("Error starting the web browser", eX);
+         }
       }
 
       protected override void Dispose(bool disposing)

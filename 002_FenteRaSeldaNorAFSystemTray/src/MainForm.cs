@@ -33,6 +33,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
         readonly string username;
         readonly SearchForm searchForm;
         readonly AboutForm aboutForm;
+        Font errorFont;
 
         #region --- events ---
 
@@ -269,14 +270,15 @@ namespace FenteRa.SeldaNor.AFSystemTray
             // Walks every v* key under NDP. Later keys overwrite dotNetVer, so the result is the
             // last matching key in the registry's enumeration order, not necessarily the highest
             // version.
-            using (var ndpKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default).OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
+            using (var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Default))
+            using (var ndpKey = baseKey.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\"))
             {
                 foreach (string versionKeyName in ndpKey.GetSubKeyNames())
                 {
                     // The "v" prefix skips non-version subkeys.
                     if (versionKeyName.StartsWith("v"))
                     {
-                        RegistryKey dotNetKey = ndpKey.OpenSubKey(versionKeyName);
+                        using RegistryKey dotNetKey = ndpKey.OpenSubKey(versionKeyName);
 
                         string dotNetVersion = (string)dotNetKey.GetValue("Version", string.Empty);
                         string servicePack = dotNetKey.GetValue("SP", string.Empty).ToString();
@@ -305,7 +307,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
                         {
                             foreach (string subKeyName in dotNetKey.GetSubKeyNames())
                             {
-                                RegistryKey keySubKeyName = dotNetKey.OpenSubKey(subKeyName);
+                                using RegistryKey keySubKeyName = dotNetKey.OpenSubKey(subKeyName);
 
                                 dotNetVersion = (string)keySubKeyName.GetValue("Version", String.Empty);
 
@@ -356,8 +358,8 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
             // Reads the 32-bit registry view. If the key is missing, ndpKey is null, the GetValue
             // call throws inside the try, and the method returns an empty string.
-            using (RegistryKey ndpKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32)
-              .OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full\"))
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+            using (RegistryKey ndpKey = baseKey.OpenSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full\"))
             {
                 try
                 {
@@ -375,9 +377,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
         }
 
         /// <summary>
-        /// The order of these checks matters. The 4.8 threshold and the exact matches must run
-        /// before the open-ended &gt;= checks for 4.5.x, or later releases would be reported as
-        /// 4.5.2. A key below every threshold returns null.
+        /// The order of these checks matters: each is the lowest release of its version, so they
+        /// run from the newest down, and a release that differs between Windows versions still
+        /// meets its own threshold. A key below every threshold returns null.
         /// </summary>
         private string checkFor45DotVersion(int releaseKey)
         {
@@ -385,27 +387,27 @@ namespace FenteRa.SeldaNor.AFSystemTray
             {
                 return "4.8 or later";
             }
-            if (releaseKey == 461808)
+            if (releaseKey >= 461808)
             {
                 return "4.7.2";
             }
-            if (releaseKey == 461308)
+            if (releaseKey >= 461308)
             {
                 return "4.7.1";
             }
-            if (releaseKey == 460798)
+            if (releaseKey >= 460798)
             {
                 return "4.7";
             }
-            if (releaseKey == 394802 || releaseKey == 394806)
+            if (releaseKey >= 394802)
             {
                 return "4.6.2";
             }
-            if (releaseKey == 394254 || releaseKey == 394271)
+            if (releaseKey >= 394254)
             {
                 return "4.6.1";
             }
-            if (releaseKey == 393295 || releaseKey == 393297)
+            if (releaseKey >= 393295)
             {
                 return "4.6";
             }
@@ -548,9 +550,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
                     Font currentFont = e.CellStyle.Font;
                     
                     e.CellStyle.ForeColor = Color.Red;
-                    // Builds a bold copy of the current cell font. SelectionForeColor keeps the
-                    // text red while the row is selected.
-                    e.CellStyle.Font = new Font(currentFont, FontStyle.Bold);
+                    // A bold copy of the current cell font, built once and kept. SelectionForeColor
+                    // keeps the text red while the row is selected.
+                    e.CellStyle.Font = errorFont ??= new Font(currentFont, FontStyle.Bold);
                     e.CellStyle.SelectionForeColor = Color.Red;
                 }
             }
@@ -678,8 +680,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
             log.Debug(this.bindingDocEvents.Count.ToString() + " items shown on the dashboard");
 
-            // Expects SortedColumn to be set, which the first refresh that loads data does.
-            reSortGridByColumn(this.GridView_DocumentStatus.SortedColumn.Index);
+            // Before the first refresh that loads data has sorted the grid, the submitted date is
+            // the column, as that refresh would choose.
+            reSortGridByColumn((this.GridView_DocumentStatus.SortedColumn ?? this.Column_SubmittedDate).Index);
 
             this.linkLabel_ClearFilter.Visible = true;
             this.linkLabel_ClearFilter.Enabled = true;
@@ -711,7 +714,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
                 this.bindingDocEvents.Add(item);
             }
 
-            reSortGridByColumn(this.GridView_DocumentStatus.SortedColumn.Index);
+            reSortGridByColumn((this.GridView_DocumentStatus.SortedColumn ?? this.Column_SubmittedDate).Index);
         }
 
         #endregion --- searchForm_ClearFilter ---

@@ -297,6 +297,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
                     // stop dashboard exe , and worker threads in this method
                     uiContext.Send(o => exitApplication(), null);
+                    // After a No at the exit prompt the file is still there: ask again after the
+                    // same delay, not at once.
+                    Thread.Sleep(1000);
 
                 }
                 else

@@ -321,6 +321,7 @@ namespace FenteRa.SeldaNor.GarveRia
             {
                 ProcessUtil.SetForegroundWindow(processes[0].MainWindowHandle);
             }
+            foreach (Process process in processes) process.Dispose();
         }
 
         private void ScanAcquiring_EventHnd(object sender, ScanAcquiringEventArgs args)

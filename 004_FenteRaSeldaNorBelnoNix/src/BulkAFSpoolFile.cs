@@ -39,54 +39,59 @@ namespace FenteRa.SeldaNor.BelnoNix
             {
                 if (this.oBelnoNixFacade.OpenSeldaNorAndLogin(out hPtrAFInstance, out bInternetConnection) == true)
                 {
-                    // The ticks suffix keeps the name distinct between runs, e.g.
-                    // "Bulk_spool638400000000000000". There is no extension here because
-                    // CreateMergedFile appends ".pdf".
-                    string sMergedUniqueFileName = "Bulk_spool" + DateTime.Now.Ticks.ToString();
-                    this.CreateMergedFile(sMergedUniqueFileName, lstFileNames);
-                    BelnoNixLogger.WriteInformationLog("Bulk PDF created");
-
-                    string sOptimizedFile = this.oBelnoNixFacade.StartGhostScript(sMergedUniqueFileName, suppressPDFBookMarks:true);
-                    BelnoNixLogger.WriteInformationLog("Ghostscript process ended with return code: " + AFProperties.Instance.LastGhostScriptError);
-
-                    // With no optimized file name returned, the unoptimized merge is sent. The
-                    // ".pdf" must match the name CreateMergedFile wrote.
-                    if(string.IsNullOrEmpty(sOptimizedFile))
+                    try
                     {
-                        sOptimizedFile = sMergedUniqueFileName + ".pdf";
+                        // The ticks suffix keeps the name distinct between runs, e.g.
+                        // "Bulk_spool638400000000000000". There is no extension here because
+                        // CreateMergedFile appends ".pdf".
+                        string sMergedUniqueFileName = "Bulk_spool" + DateTime.Now.Ticks.ToString();
+                        this.CreateMergedFile(sMergedUniqueFileName, lstFileNames);
+                        BelnoNixLogger.WriteInformationLog("Bulk PDF created");
+
+                        string sOptimizedFile = this.oBelnoNixFacade.StartGhostScript(sMergedUniqueFileName, suppressPDFBookMarks:true);
+                        BelnoNixLogger.WriteInformationLog("Ghostscript process ended with return code: " + AFProperties.Instance.LastGhostScriptError);
+
+                        // With no optimized file name returned, the unoptimized merge is sent. The
+                        // ".pdf" must match the name CreateMergedFile wrote.
+                        if(string.IsNullOrEmpty(sOptimizedFile))
+                        {
+                            sOptimizedFile = sMergedUniqueFileName + ".pdf";
+                        }
+                        else
+                        {
+                            BelnoNixLogger.WriteInformationLog("Optimized file(99.9% text content) created...using: " + sOptimizedFile);
+                        }
+
+                        // File.Copy without overwrite throws if the archive already holds this name.
+                        // The archive copy is made before the transfer, so it exists even when
+                        // scanning fails.
+                        File.Copy(Path.Combine(AFProperties.Instance.TempFolder, sOptimizedFile), Path.Combine(AFProperties.Instance.ArchiveFolder, sOptimizedFile));
+                        BelnoNixLogger.WriteInformationLog(string.Format("Bulk Merged File({0}) created....preparing scan-doc", sOptimizedFile));
+
+                        oAFSpoolManager.PrepareTransferObject(lstSpoolIDs, sOptimizedFile);
+
+                        bool bRetVal = this.oBelnoNixFacade.ScanDocuments(hPtrAFInstance, sOptimizedFile);
+                        if (bRetVal == true)
+                        {
+                            // Spool rows are marked processed only after ScanDocuments returns true.
+                            oAFSpoolManager.MarkBulkProcessed(lstSpoolIDs);
+                            this.oBelnoNixFacade.MarkDocumentScanned(lstFileNames, sOptimizedFile);
+                            BelnoNixLogger.WriteInformationLog("Merged file sent to scan-doc: " + lstSpoolIDs.Count + " files merged...and Marked processed");
+                            oAFSpoolManager.UpdateMergedFileInfo(lstSpoolIDs, sOptimizedFile, "");
+                        }
+                        else
+                        {
+                            /***** Document transfer to AF has failed. Bulk SpoolFile is placed on hold.
+                             *****/
+                            oAFSpoolManager.MarkBulkOnHold(lstSpoolIDs);
+                            BelnoNixLogger.WriteWarningLog("Some Error occured in Sending Merged file for Bulk spool to scan-doc...moving to next polling cycle");
+                            throw new SpoolTransferFailureException();
+                        }
                     }
-                    else
+                    finally
                     {
-                        BelnoNixLogger.WriteInformationLog("Optimized file(99.9% text content) created...using: " + sOptimizedFile);
-                    }
-
-                    // File.Copy without overwrite throws if the archive already holds this name.
-                    // The archive copy is made before the transfer, so it exists even when
-                    // scanning fails.
-                    File.Copy(Path.Combine(AFProperties.Instance.TempFolder, sOptimizedFile), Path.Combine(AFProperties.Instance.ArchiveFolder, sOptimizedFile));
-                    BelnoNixLogger.WriteInformationLog(string.Format("Bulk Merged File({0}) created....preparing scan-doc", sOptimizedFile));
-
-                    oAFSpoolManager.PrepareTransferObject(lstSpoolIDs, sOptimizedFile);
-
-                    bool bRetVal = this.oBelnoNixFacade.ScanDocuments(hPtrAFInstance, sOptimizedFile);
-                    if (bRetVal == true)
-                    {
-                        // Spool rows are marked processed only after ScanDocuments returns true.
-                        oAFSpoolManager.MarkBulkProcessed(lstSpoolIDs);
-                        this.oBelnoNixFacade.MarkDocumentScanned(lstFileNames, sOptimizedFile);
-                        BelnoNixLogger.WriteInformationLog("Merged file sent to scan-doc: " + lstSpoolIDs.Count + " files merged...and Marked processed");
-                        oAFSpoolManager.UpdateMergedFileInfo(lstSpoolIDs, sOptimizedFile, "");
-                    }
-                    else
-                    {
-                        /***** Document transfer to AF has failed. Bulk SpoolFile is placed on hold.
-                         *****/
-                        oAFSpoolManager.MarkBulkOnHold(lstSpoolIDs);
-                        BelnoNixLogger.WriteWarningLog("Some Error occured in Sending Merged file for Bulk spool to scan-doc...moving to next polling cycle");
-                        // The instance is closed here because the exception below leaves the
-                        // method.
+                        // Every path closes the logged-in instance, a thrown copy or merge too.
                         this.oBelnoNixFacade.CloseSeldaNor(hPtrAFInstance);
-                        throw new SpoolTransferFailureException();
                     }
                 }
                 else

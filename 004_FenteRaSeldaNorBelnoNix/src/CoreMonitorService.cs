@@ -208,6 +208,9 @@ namespace FenteRa.SeldaNor.BelnoNix
         {
             lock (lockMainTimer)
             {
+                // An event queued before Stop disposed this timer finds the field null, or a new
+                // timer after a restart: it is not this timer's turn.
+                if (sender != mainFolderWatcherTimer) return;
                 log.Trace("***mainFolderWatcherTimer_Elapsed... ThreadID : " + System.Threading.Thread.CurrentThread.ManagedThreadId);
                 mainFolderWatcherTimer.Enabled = false;
                 try
@@ -259,6 +262,8 @@ namespace FenteRa.SeldaNor.BelnoNix
         {
             lock (lockRetryTimer)
             {
+                // a stale event of a stopped timer (see mainFolderWatcherTimer_Elapsed)
+                if (sender != retryFolderWatcherTimer) return;
                 log.Trace("******retryFolderWatcherTimer_Elapsed... ThreadID : " + System.Threading.Thread.CurrentThread.ManagedThreadId);
                 retryFolderWatcherTimer.Enabled = false;
 
@@ -313,6 +318,8 @@ namespace FenteRa.SeldaNor.BelnoNix
         {
             lock (lockDownloadTimer)
             {
+                // a stale event of a stopped timer (see mainFolderWatcherTimer_Elapsed)
+                if (sender != downloadSettingsTimer) return;
                 log.Debug("*********downloadTimer_Elapsed... ThreadID : " + System.Threading.Thread.CurrentThread.ManagedThreadId);
                 downloadSettingsTimer.Enabled = false;
                 try
@@ -334,6 +341,8 @@ namespace FenteRa.SeldaNor.BelnoNix
         {
             lock (lockDashboardPurgeTimer)
             {
+                // a stale event of a stopped timer (see mainFolderWatcherTimer_Elapsed)
+                if (sender != dashboardPurgeTimer) return;
                 log.Debug("*********dashboardPurgeTimer_Elapsed... ThreadID : " + System.Threading.Thread.CurrentThread.ManagedThreadId);
                 dashboardPurgeTimer.Enabled = false;
                 try

@@ -121,7 +121,8 @@ namespace FenteRa.SeldaNor.DortaRen
     public List<long> GetCaseAssociationIds()
     {
       List<long> ids = new List<long>();
-      foreach (CaseAssociationVO ca in CaseAssociations)
+      // SetCaseAssociations(null) leaves no list: no ids.
+      foreach (CaseAssociationVO ca in CaseAssociations ?? new List<CaseAssociationVO>())
       {
         if (ca.Associate)
           ids.Add(ca.Id);

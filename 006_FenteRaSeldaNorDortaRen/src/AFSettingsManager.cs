@@ -509,7 +509,7 @@ namespace FenteRa.SeldaNor.DortaRen
 
                 // FileMode.Open throws when the file is missing. That is how a first run reaches
                 // the default branch.
-                using (FileStream fs = new FileStream(pathToFile, FileMode.Open))
+                using (FileStream fs = new FileStream(pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (XmlReader reader = XmlReader.Create(fs, readerSettings))
                 {
                     subroSettings = (AFSubroSettings)serializer.Deserialize(reader);
@@ -611,7 +611,7 @@ namespace FenteRa.SeldaNor.DortaRen
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(AFUserSettings));
 
-                using (FileStream fs = new FileStream(pathToFile, FileMode.Open))
+                using (FileStream fs = new FileStream(pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                 using (XmlReader reader = XmlReader.Create(fs, readerSettings))
                 {
                     userSettings = (AFUserSettings)serializer.Deserialize(reader);

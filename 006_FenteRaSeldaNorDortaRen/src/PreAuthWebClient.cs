@@ -23,8 +23,9 @@ namespace FenteRa.SeldaNor.DortaRen
 			var webRequest = (request as HttpWebRequest);
 			PreAuthWebClient.log.Trace("WebRequest.Timeout set to " + request.Timeout.ToString() + " milliseconds");
 			webRequest.KeepAlive = true;
-			// Chunked sending lets bodies be streamed without setting a content length first.
-			webRequest.SendChunked = true;
+			// Chunked sending lets bodies be streamed without setting a content length first. A GET
+			// has no body, and the framework refuses chunked encoding on it.
+			webRequest.SendChunked = webRequest.Method != WebRequestMethods.Http.Get;
 
 			return webRequest;
 		}

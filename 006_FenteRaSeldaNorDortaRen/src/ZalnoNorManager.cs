@@ -45,8 +45,9 @@ namespace FenteRa.SeldaNor.DortaRen
 
 
     /// <summary>
-    /// Returns null for an unknown key. Setting adds the value to the list only if that instance is
-    /// not already there, so two keys can map to one list entry.
+    /// Returns null for an unknown key. Setting replaces in the list the entry the key held before,
+    /// and adds the value only if that instance is not already there, so two keys can map to one
+    /// list entry.
     /// </summary>
     public TransmitEventDetail this[string key]
     {
@@ -63,6 +64,9 @@ namespace FenteRa.SeldaNor.DortaRen
       {
         lock (locker)
         {
+          TransmitEventDetail old;
+          if (dashboardItemLookup.TryGetValue(key, out old) && old != value)
+            dashboardItems.Remove(old);
           dashboardItemLookup[key] = value;
 
           if (!dashboardItems.Contains(value))
@@ -217,23 +221,26 @@ namespace FenteRa.SeldaNor.DortaRen
     }
 
     /// <summary>
-    /// Reads both collections without taking the lock.
+    /// Reads both collections under the lock, so a concurrent set or remove waits.
     /// </summary>
     public void Debug()
     {
-      log.Trace("items in dashboardItemLookup = " + dashboardItemLookup.Count);
-      foreach (var kvp in dashboardItemLookup)
+      lock (locker)
       {
-        log.Trace("key=" + kvp.Key + ", value (caseid)=" + kvp.Value.CaseReference);
-      }
+        log.Trace("items in dashboardItemLookup = " + dashboardItemLookup.Count);
+        foreach (var kvp in dashboardItemLookup)
+        {
+          log.Trace("key=" + kvp.Key + ", value (caseid)=" + kvp.Value.CaseReference);
+        }
 
-      log.Trace("items in EventDetails = " + EventDetails.Count);
-      foreach (TransmitEventDetail ted in EventDetails)
-      {
-        log.Trace(
-          "caseid=" + ted.CaseReference +
-          ", metadataguid= " + ted.MetadataGuid +
-          ", status= " + ted.Status);
+        log.Trace("items in EventDetails = " + EventDetails.Count);
+        foreach (TransmitEventDetail ted in EventDetails)
+        {
+          log.Trace(
+            "caseid=" + ted.CaseReference +
+            ", metadataguid= " + ted.MetadataGuid +
+            ", status= " + ted.Status);
+        }
       }
     }
 

@@ -100,10 +100,10 @@ namespace FenteRa.SeldaNor.PostScriptWriter
                 if (guiWin != IntPtr.Zero)
                 {
                     // Let's close the window 
-                    if (ProcessUtil.SendMessage(guiWin, WM_CLOSE, IntPtr.Zero, IntPtr.Zero) == IntPtr.Zero)
+                    if (ProcessUtil.SendMessage(guiWin, WM_CLOSE, IntPtr.Zero, IntPtr.Zero) != IntPtr.Zero)
                     {
-                        // A zero result from SendMessage is treated as failure here, although a
-                        // window that handles WM_CLOSE may also return zero.
+                        // A window that handles WM_CLOSE returns zero, so only a non-zero result is
+                        // a failure.
                         log.Error("Error closing SeldaNor GUI, GUI may not exist");
                     }
                 }

@@ -254,6 +254,31 @@ namespace FenteRa.SeldaNor.Tests
         }
 
         [Fact]
+        public void ClickBesideTheEvidenceTypesKeepsTheCheckAndItsDescriptionTogether()
+        {
+            AcceptTrsCase("button_CreateNew");
+            bool isChecked = false;
+            int boxes = 0;
+            answers[typeof(SelectEvidenceForm)] = f =>
+            {
+                var list = Find<CheckedListBox>(f, "checkedListBox_EvidenceTypes");
+                list.SelectedIndex = 0;
+                // a click in the empty part of the list, below and right of the items
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, list.Width - 20, list.Height - 10, 0) });
+                isChecked = list.GetItemChecked(0);
+                boxes = f.Controls.Find("gentb_" + ((EvidenceType)list.Items[0]).Id, true).Length;
+                // closing unchecks every checked item and removes its description box
+                Find<Button>(f, "button_Cancel").PerformClick();
+            };
+
+            Assert.Null(Lookup("TRS-500123", null));
+            Assert.Equal(new[] { "ArbMatchingCasesForm", "TrsDialogResultForm", "SelectEvidenceForm" }, dialogs);
+            Assert.True(isChecked);
+            Assert.Equal(1, boxes);
+        }
+
+        [Fact]
         public void NoCaseFoundOffersTheTrsCreateCaseLinkAndSendsNothing()
         {
             string link = null;

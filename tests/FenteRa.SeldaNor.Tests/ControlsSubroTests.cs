@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Dynatrace.OpenKit.API;
@@ -35,6 +36,8 @@ namespace FenteRa.SeldaNor.Tests
         private MainFormControl control;
         private string[] evidenceToPick = new string[0];
         private long caseToPick;
+        private bool pressSpace;
+        private Exception keyError;
         private int matchingDialogs;
         private int guidNo;
         private int documentsSent;
@@ -106,6 +109,20 @@ namespace FenteRa.SeldaNor.Tests
                 else if (form is SubroMatchingCasesForm)
                 {
                     matchingDialogs++;
+                    if (pressSpace)
+                    {
+                        try
+                        {
+                            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .Invoke(Find<DataGridView>(form, "GridView_SubroCases"), new object[] { new KeyEventArgs(Keys.Space) });
+                        }
+                        catch (TargetInvocationException ex)
+                        {
+                            keyError = ex.InnerException;
+                        }
+                        // with no case to pick, OK takes the link to the next case
+                        Find<CheckBox>(form, "checkBox_LinkEvid").Checked = true;
+                    }
                     foreach (SubroCase subroCase in ((SubroMatchingCasesForm)form).SubrogationCases)
                     {
                         subroCase.Selected = subroCase.UniqueCaseId == caseToPick;
@@ -164,6 +181,19 @@ namespace FenteRa.SeldaNor.Tests
             Assert.True(meta.ViewableByOtherParties);
             // The form is cleared for the next document.
             Assert.Equal(string.Empty, control.SubroClaimNumber);
+        }
+
+        [Fact]
+        public void NoMatchingCaseDialogTakesTheSpacebarAndSends()
+        {
+            pressSpace = true;
+            AFDocumentMetaData meta = Send("SUB-NONE-1", "Photos");
+
+            Assert.Null(keyError);
+            Assert.Equal(1, matchingDialogs);
+            Assert.Equal("SUB-NONE-1", meta.ClaimNumber);
+            Assert.Empty(meta.GetCaseAssociationIds());
+            Assert.True(meta.LinkToNextCase);
         }
 
         [Fact]

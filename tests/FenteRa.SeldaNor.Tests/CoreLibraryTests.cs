@@ -167,12 +167,15 @@ namespace FenteRa.SeldaNor.Tests
             var dashboard = new ZalnoNorManager();
             var detail = new TransmitEventDetail { MetadataGuid = "g1", CaseReference = "SUB-1001-77", Status = DocumentStatus.Retrying, FileName = "a.pdf" };
             detail.EvidenceTypes.Add("DL");
+            dashboard[detail.CaseReference + detail.MetadataGuid] = new TransmitEventDetail { MetadataGuid = "g1", CaseReference = "SUB-1001-77" };
+            // a new instance for the same key replaces the old row
             dashboard[detail.CaseReference + detail.MetadataGuid] = detail;
 
             Assert.True(ZalnoNorManager.WriteDocumentsToXml(dashboard, folder));
             var read = ZalnoNorManager.ReadDocumentsFromXml(folder);
 
             var readDetail = read["SUB-1001-77g1"];
+            Assert.Single(read.EventDetails);
             Assert.Equal(DocumentStatus.Retrying, readDetail.Status);
             Assert.Equal("Retrying (will resend)", readDetail.StatusFormatted.Trim());
             Assert.Equal("DL", readDetail.EvidenceTypesFormatted);

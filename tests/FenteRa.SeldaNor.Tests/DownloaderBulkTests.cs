@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using FenteRa.SeldaNor.Base;
@@ -130,14 +131,23 @@ namespace FenteRa.SeldaNor.Tests
             Assert.False(Assert.Single(ReadStore().Documents).DownloadComplete);
         }
 
+        // the AF Client instances opened and not closed
+        private static int OpenClientInstances()
+        {
+            return ((System.Collections.IDictionary)typeof(AFClient.AFClientApi).GetField("instances", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count;
+        }
+
         [Fact]
         public void CreateBulkSpoolFileMergesOptimizesArchivesAndSendsSpooledPdfs()
         {
             string spool = Path.Combine(folder, "data", AFConfigSettings.SPOOLFOLDERNAME);
             WritePdf(Path.Combine(spool, "1001_a.pdf"), 1);
             WritePdf(Path.Combine(spool, "1001_b.pdf"), 2);
+            int open = OpenClientInstances();
 
             new BulkAFSpoolFile(facade).CreateBulkSpoolFile();
+
+            Assert.Equal(open, OpenClientInstances());
 
             Assert.Equal(0, AFProperties.Instance.LastGhostScriptError);
             string archived = Assert.Single(Directory.GetFiles(AFProperties.Instance.ArchiveFolder));

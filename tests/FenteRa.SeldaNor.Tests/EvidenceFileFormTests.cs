@@ -138,7 +138,8 @@ namespace FenteRa.SeldaNor.Tests
         {
             var form = NewTrsForm("a.pdf|b.tif|c.pdf|");
             var sent = new List<TrsSendDocumentEventArgs>();
-            form.TrsSendDocument += (s, e) => { sent.Add(e); e.DocumentSent = true; };
+            // the first send is not done (as when the host's send fails): the files stay editable
+            form.TrsSendDocument += (s, e) => { sent.Add(e); e.DocumentSent = sent.Count > 1; };
             Run(form, f =>
             {
                 var ctl = Find<EvidenceFileControl>(f, "evidenceFileControl_Trs");
@@ -149,11 +150,14 @@ namespace FenteRa.SeldaNor.Tests
                 Find<Button>(f, "button_SendDoc").PerformClick();   // "Other" without a description is refused
                 Find<FlowLayoutPanel>(ctl, "panel_EvidDescr").Controls.OfType<TextBox>().Single().Text = "photos";
                 Find<Button>(f, "button_SendDoc").PerformClick();
+                Assert.True(ctl.Enabled);
+                Find<Button>(f, "button_SendDoc").PerformClick();
             });
 
             Assert.False(File.Exists(SpoolFile("c.pdf")));
             Assert.Equal(1, alertsClosed);
-            var args = sent.Single();
+            Assert.Equal(2, sent.Count);
+            var args = sent.Last();
             Assert.False(form.Cancelled);
             Assert.Equal(new[] { "a.pdf", "b.tif" }, args.EvidenceFiles.Select(o => o.FileName));
             Assert.Equal("PD", args.EvidenceFiles[0].EvidenceDescrDocTypes.Single().DocumentType);
@@ -195,7 +199,8 @@ namespace FenteRa.SeldaNor.Tests
             };
             var form = NewPredefForm(predefined);
             TrsSendDocumentEventArgs sent = null;
-            form.TrsSendDocument += (s, e) => { sent = e; e.DocumentSent = true; };
+            // the first send is not done (as when the host's send fails): the grid stays editable
+            form.TrsSendDocument += (s, e) => { e.DocumentSent = sent != null; sent = e; };
             Run(form, f =>
             {
                 var grid = Find<DataGridView>(f, "dataGridView_EvidenceFiles");
@@ -203,6 +208,8 @@ namespace FenteRa.SeldaNor.Tests
                 Invoke(f, "dataGridView_EvidenceFiles_CellContentClick", grid, new DataGridViewCellEventArgs(delCol, 1));
                 grid.CurrentCell = grid.Rows[0].Cells[1];
                 Invoke(f, "dataGridView_EvidencePopup_CellClick", Find<DataGridView>(f, "dataGridView_EvidencePopup"), new DataGridViewCellEventArgs(0, 1));
+                Find<Button>(f, "button_SendDoc").PerformClick();
+                Assert.True(grid.Enabled);
                 Find<Button>(f, "button_SendDoc").PerformClick();
             });
 

@@ -243,6 +243,9 @@ namespace FenteRa.SeldaNor.Tests
         public void LogFilesAreUploadedAndRemoved()
         {
             File.WriteAllText(config.SpoolFolder + "monitor.log", "log line");
+            // no settings to read the WebDAV address from: nothing is sent, and the file stays for the next pass
+            new LogFileTransmitService { Cocode = "1001", WatchFolder = config.SpoolFolder, AFSettingsFolder = fixture.Home }.Run();
+            Assert.True(File.Exists(config.SpoolFolder + "monitor.log"));
 
             Wired<LogFileTransmitService>("logFileSrv").Run();
 

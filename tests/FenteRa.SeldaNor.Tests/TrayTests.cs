@@ -97,6 +97,10 @@ namespace FenteRa.SeldaNor.Tests
             using (var form = new MainForm())
             {
                 form.Show();
+                var searchForm = Field<SearchForm>(form, "searchForm");
+                // a filter before the first refresh has sorted the grid
+                Call<object>(form, "searchForm_FilterActive", new SearchItem { Value = searchForm.CLAIM }, new FilterActiveEventArgs { SearchValue = "cl-1" });
+                Call<object>(form, "clearFilter");
                 Call<object>(form, "timer_GridView_Tick", null, EventArgs.Empty);
                 var rows = Field<SortableBindingList<TransmitEventDetail>>(form, "bindingDocEvents");
                 var grid = Field<DataGridView>(form, "GridView_DocumentStatus");
@@ -108,7 +112,6 @@ namespace FenteRa.SeldaNor.Tests
                 Call<object>(form, "GridView_DocumentStatus_CellFormatting", grid, formatting);
                 Assert.Equal(System.Drawing.Color.Red, formatting.CellStyle.ForeColor);
 
-                var searchForm = Field<SearchForm>(form, "searchForm");
                 Call<object>(form, "searchForm_FilterActive", new SearchItem { Value = searchForm.CLAIM }, new FilterActiveEventArgs { SearchValue = "cl-1" });
                 // a claim number filter matches as a prefix and ignores the history days
                 Assert.Equal(new[] { "g1", "g3" }, rows.Select(r => r.MetadataGuid).OrderBy(g => g));

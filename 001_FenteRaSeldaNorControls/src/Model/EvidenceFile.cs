@@ -68,9 +68,9 @@ namespace FenteRa.SeldaNor.Controls.Model {
         public string FullPathWithoutExtension {
             get {
                 string ext = Path.GetExtension(FullPath);
-                // Requires FullPath to be set. Example: "C:\d\a.pdf" gives "C:\d\a." with the dot
-                // kept.
-                return FullPath.Replace(ext, string.Empty) + ".";
+                // Requires FullPath to be set. Only the trailing extension is cut. Example:
+                // "C:\d\a.pdf" gives "C:\d\a." with the dot kept; "C:\d\a" gives "C:\d\a.".
+                return FullPath.Substring(0, FullPath.Length - ext.Length) + ".";
             }
         }
 

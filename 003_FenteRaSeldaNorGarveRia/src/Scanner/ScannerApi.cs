@@ -376,7 +376,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                         IntPtr valueReturned = EZTwain.Acquire( parentHandle );
                         // Cancellation is checked right after each acquire, so a cancel raised by
                         // the status window stops the loop at the next page boundary. The returned
-                        // handle for that page is not written to the file.
+                        // handle for that page is not written to the file, and is freed.
                         if( isScanCancelledByUser( hProcessEvent ) )
                         {
                             // USER_CANCELLED is kept in LastTwainErrorCode so the code after the
@@ -385,6 +385,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                             LastTwainErrorCode = USER_CANCELLED;    //Should be 19
                             LastScannerErrorText = "User cancelled scan operation";
                             log.Info("User cancelled scan");
+                            EZTwain.DIB_Free( valueReturned );
                             returnValue = false;
                             break;
                         }
@@ -416,8 +417,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                         {
                             log.Trace("Deskewing - scanner state: " + EZTwain.State());
                             // DIB_AutoDeskew returns a new bitmap, so the original handle must be
-                            // kept to be freed. It is freed only after the new handle is known to
-                            // be non-zero.
+                            // kept to be freed, whether or not a new handle comes back.
                             IntPtr copy = valueReturned;	//We need a reference to the old memory block before returning the new one
                             valueReturned = EZTwain.DIB_AutoDeskew( copy, 0 );
                             if( IntPtrNull.Equals( valueReturned ) )
@@ -425,6 +425,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                                 //hDib is Null(0) - log error
                                 log.Error("hDIB was null(0) after DIB_AutoDeskew, deskew failed - stopping scan");
                                 EZTwain.RecordError( 31, Resources.DibDeskewScannerErrorText );
+                                EZTwain.DIB_Free( copy );
                                 returnValue = false;
                                 break;
                             }
@@ -562,9 +563,16 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
             if (statusWindow != null)
             {
                 // The status process is killed rather than asked to exit, and null is allowed
-                // because showStatusWindow returns null when the start fails.
-                statusWindow.Kill();
-                statusWindow.Close();
+                // because showStatusWindow returns null when the start fails. Kill throws when the
+                // process has exited already; the process object is released all the same.
+                try
+                {
+                    statusWindow.Kill();
+                }
+                finally
+                {
+                    statusWindow.Close();
+                }
             }
         }
 

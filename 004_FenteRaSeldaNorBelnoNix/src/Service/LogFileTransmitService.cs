@@ -13,7 +13,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
 {
 /// <summary>
 /// Uploads every log, rotated-log and config file found in the watch folder to a dated WebDAV
-/// folder, then deletes them locally.
+/// folder, then deletes the ones sent locally.
 /// </summary>
 public class LogFileTransmitService : TransmitService
 {
@@ -129,10 +129,10 @@ public class LogFileTransmitService : TransmitService
     }
     finally
     {
-      // Runs whether or not uploading succeeded, so files that failed to send are deleted too and
-      // never retried.
-      log.Info("Removing all log/config files from the spool folder");
-      foreach (string path in logFiles)
+      // Runs whether or not uploading succeeded. Files go in list order, so the first filesSent
+      // were sent; the rest stay in the spool folder for the next pass.
+      log.Info("Removing the sent log/config files from the spool folder");
+      foreach (string path in logFiles.GetRange(0, filesSent))
         FileUtil.DeleteFile(path);
     }
   }

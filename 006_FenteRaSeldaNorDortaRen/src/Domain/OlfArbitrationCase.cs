@@ -67,12 +67,12 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
             YourInsured = arbCase.YourInsured;
             YourPartyNumber = arbCase.YourPartyNumber;
             YourCompanyName = arbCase.YourCompanyName;
-            // The lists are shared with the source rather than duplicated, so adding to a list on
-            // the copy also changes the original case.
-            AdverseCompany = arbCase.AdverseCompany ?? new List<string>();
-            AdverseClaimNumber = arbCase.AdverseClaimNumber ?? new List<string>();
-            AdverseRole = arbCase.AdverseRole ?? new List<string>();
-            AdverseInsured = arbCase.AdverseInsured ?? new List<string>();
+            // The lists are copied, so adding to a list on the copy leaves the original case as it
+            // is.
+            AdverseCompany = new List<string>(arbCase.AdverseCompany ?? new List<string>());
+            AdverseClaimNumber = new List<string>(arbCase.AdverseClaimNumber ?? new List<string>());
+            AdverseRole = new List<string>(arbCase.AdverseRole ?? new List<string>());
+            AdverseInsured = new List<string>(arbCase.AdverseInsured ?? new List<string>());
             Program = arbCase.Program;
             LossDate = arbCase.LossDate;
             LossState = arbCase.LossState;
@@ -302,11 +302,12 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
             get
             {
                 StringBuilder sb = new StringBuilder();
-                foreach (string claimId in AdverseClaimNumber)
+                for (int i = 0; i < AdverseClaimNumber.Count; i++)
                 {
-                    // Because the check is on the builder length, an empty first claim number adds
-                    // no text, and the next entry is then joined without a newline before it.
-                    if (sb.Length > 0)
+                    string claimId = AdverseClaimNumber[i];
+                    // Every entry after the first starts a new line, an empty one too, so the
+                    // lines stay aligned with the company lines.
+                    if (i > 0)
                     {
                         sb.Append(Environment.NewLine);
                     }
@@ -346,9 +347,8 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                 for (int i = 0; i < AdverseInsured.Count; i++)
                 {
                     string insured = AdverseInsured[i];
-                    // An empty first name likewise leaves the builder empty, so the following
-                    // entry gets no newline before it.
-                    if (sb.Length > 0)
+                    // Likewise an empty name keeps its line.
+                    if (i > 0)
                     {
                         sb.Append(Environment.NewLine);
                     }

@@ -104,7 +104,7 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                     // Null names count as empty.
                     string companyName = AdverseParties[i].CompanyName ?? string.Empty;
                     string insuredName = AdverseParties[i].InsuredName ?? string.Empty;
-                    if (sb.Length > 0) { sb.Append(Environment.NewLine); }
+                    if (i > 0) { sb.Append(Environment.NewLine); }
 
                     if (!string.IsNullOrWhiteSpace(insuredName))
                     {
@@ -126,7 +126,7 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                 for (int i = 0; i < AdverseParties.Count; i++)
                 {
                     string companyName = AdverseParties[i].CompanyName ?? string.Empty;
-                    if (sb.Length > 0) { sb.Append(Environment.NewLine); }
+                    if (i > 0) { sb.Append(Environment.NewLine); }
                     sb.Append(StringUtil.UppercaseFirstEach(companyName));
                 }
                 return sb.ToString();
@@ -144,7 +144,7 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                     // Null claim numbers count as empty.
                     string
                         claimNumber = AdverseParties[i].ClaimNumber ?? string.Empty;
-                    if (sb.Length > 0) { sb.Append(Environment.NewLine); }
+                    if (i > 0) { sb.Append(Environment.NewLine); }
                     sb.Append(claimNumber);
                 }
                 return sb.ToString();
