@@ -680,9 +680,12 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
             log.Debug(this.bindingDocEvents.Count.ToString() + " items shown on the dashboard");
 
-            // Before the first refresh that loads data has sorted the grid, the submitted date is
-            // the column, as that refresh would choose.
-            reSortGridByColumn((this.GridView_DocumentStatus.SortedColumn ?? this.Column_SubmittedDate).Index);
+            // Before the first refresh that loads data has sorted the grid, this makes that first
+            // sort: submitted date, newest first.
+            if (this.GridView_DocumentStatus.SortedColumn == null)
+                sortGridByColumnDesc(this.Column_SubmittedDate.Index);
+            else
+                reSortGridByColumn(this.GridView_DocumentStatus.SortedColumn.Index);
 
             this.linkLabel_ClearFilter.Visible = true;
             this.linkLabel_ClearFilter.Enabled = true;
@@ -714,7 +717,10 @@ namespace FenteRa.SeldaNor.AFSystemTray
                 this.bindingDocEvents.Add(item);
             }
 
-            reSortGridByColumn((this.GridView_DocumentStatus.SortedColumn ?? this.Column_SubmittedDate).Index);
+            if (this.GridView_DocumentStatus.SortedColumn == null)
+                sortGridByColumnDesc(this.Column_SubmittedDate.Index);
+            else
+                reSortGridByColumn(this.GridView_DocumentStatus.SortedColumn.Index);
         }
 
         #endregion --- searchForm_ClearFilter ---
