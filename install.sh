@@ -5,5 +5,5 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 mkdir -p /usr/share/SeldaNor
-[ -f /usr/share/SeldaNor/AFSettings.xml ] || cp 006_FenteRaSeldaNorDortaRen/AFSettings.xml /usr/share/SeldaNor/
+[ -f /usr/share/SeldaNor/AFSettings.xml ] || cp src/FenteRa.SeldaNor.DortaRen/AFSettings.xml /usr/share/SeldaNor/
 csharp -e 'Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full").SetValue("Release", 528040, Microsoft.Win32.RegistryValueKind.DWord);'

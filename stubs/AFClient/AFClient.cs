@@ -1,4 +1,4 @@
-// Stand-in for the AF Client, the native host program behind BelnoNixFacade's IntPtr instance (004):
+// Stand-in for the AF Client, the native host program behind BelnoNixFacade's IntPtr instance (BelnoNix):
 // open an instance, log in, hand out the returned documents with their attachments and hashes, and
 // accept a file by "scan-doc". It keeps everything in its home folder ($AFCLIENT_HOME, else
 // <LocalApplicationData>/AFClient):

@@ -1,5 +1,5 @@
 // Stand-in for the evidence hub server: the SOAP 1.1 web service EvidenceTransmitWS_005 (the 8 operations
-// of the contract in 006 SeldaNorWebService_v005, as the WCF BasicHttpBinding client sends them) and the
+// of the contract in DortaRen's SeldaNorWebService_v005, as the WCF BasicHttpBinding client sends them) and the
 // WebDAV server its settings point at. Answers are computed from each request and the data file
 // (hubdata.xml); transmits are recorded under <store>/transmits, evidence status changes in
 // <store>/marks.log, WebDAV MKCOL/PUT go to <store>/webdav. Listens on 127.0.0.1 only.

@@ -15,7 +15,7 @@ using Xunit;
 namespace FenteRa.SeldaNor.Tests
 {
     /// <summary>
-    /// 005 AFSpoolFile. The copy jobs run the built exe from a copy of the install folder with the
+    /// AFSpoolFile. The copy jobs run the built exe from a copy of the install folder with the
     /// command line a shell "send to" gives (exe|path|path|), the data folders in a temp
     /// XDG_CONFIG_HOME and an afprint.exe that records its arguments. The error and cancel jobs
     /// run MainForm in the test process (its command line holds no file list), with the

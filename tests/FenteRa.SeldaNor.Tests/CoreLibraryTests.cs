@@ -11,7 +11,7 @@ using Xunit;
 namespace FenteRa.SeldaNor.Tests
 {
     /// <summary>
-    /// The 006 core library's jobs: seldanor.properties, AFSettings.xml, the metadata and dashboard
+    /// The DortaRen core library's jobs: seldanor.properties, AFSettings.xml, the metadata and dashboard
     /// files, and the spool file names.
     /// </summary>
     public class CoreLibraryTests : IDisposable
@@ -41,17 +41,17 @@ namespace FenteRa.SeldaNor.Tests
         private static string ShippedSettingsFile()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "006_FenteRaSeldaNorDortaRen", "AFSettings.xml")))
+            while (!File.Exists(Path.Combine(dir, "src", "FenteRa.SeldaNor.DortaRen", "AFSettings.xml")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            return Path.Combine(dir, "006_FenteRaSeldaNorDortaRen", "AFSettings.xml");
+            return Path.Combine(dir, "src", "FenteRa.SeldaNor.DortaRen", "AFSettings.xml");
         }
 
         [Fact]
         public void PropertiesLoadPlainAndEncryptedCredentials()
         {
-            // as 004 ConfigChangedService leaves the file: encrypted credential, old line commented out
+            // as BelnoNix's ConfigChangedService leaves the file: encrypted credential, old line commented out
             bool loaded;
             var settings = LoadProperties("# settings\n COCODE = 1001 \nUSERID=afuser\n# REMOVED*** SPASSWORD=old\nSPASSWORD="
                 + SecurityUtil.Encrypt256("Secret#1") + "\nPROXYMODE=manual\nPROXYHOST=proxy.local\nPROXYPORT=3128\n", out loaded);

@@ -18,7 +18,7 @@ using Xunit;
 namespace FenteRa.SeldaNor.Tests
 {
     /// <summary>
-    /// 004's Downloader and BulkAFSpoolFile with the real facade over the AF Client stand-in
+    /// BelnoNix's Downloader and BulkAFSpoolFile with the real facade over the AF Client stand-in
     /// (home folder $AFCLIENT_HOME), the XML store in a temporary data folder and Debian's gs.
     /// </summary>
     public class DownloaderBulkTests : IDisposable

@@ -52,11 +52,11 @@ namespace FenteRa.SeldaNor.Tests
         public static string ShippedFile(string name)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "006_FenteRaSeldaNorDortaRen", name)))
+            while (!File.Exists(Path.Combine(dir, "src", "FenteRa.SeldaNor.DortaRen", name)))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            return Path.Combine(dir, "006_FenteRaSeldaNorDortaRen", name);
+            return Path.Combine(dir, "src", "FenteRa.SeldaNor.DortaRen", name);
         }
 
         public void Dispose()
@@ -86,7 +86,7 @@ namespace FenteRa.SeldaNor.Tests
             return (T)typeof(CoreMonitorService).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(CoreMonitorService.Instance);
         }
 
-        // A document as 001 hands it over: payload "cocode_guid.ext" and metadata "cocode_guid.xml" in the spool folder.
+        // A document as the Controls' MainFormControl hands it over: payload "cocode_guid.ext" and metadata "cocode_guid.xml" in the spool folder.
         private AFDocumentMetaData Spool(ApplicationDomain domain, ApplicationSubDomain subDomain, string docType, Action<AFDocumentMetaData> set,
             string payloadExt = ".pdf", string payload = "%PDF-1.4 test")
         {

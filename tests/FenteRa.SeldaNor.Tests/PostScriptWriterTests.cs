@@ -11,7 +11,7 @@ using Xunit;
 namespace FenteRa.SeldaNor.Tests
 {
     /// <summary>
-    /// 007 PostScriptWriter as the print-port monitor runs it: the built exe from a copy of the
+    /// PostScriptWriter as the print-port monitor runs it: the built exe from a copy of the
     /// install folder, the job on stdin, REDMON_USER/REDMON_SESSIONID set. The data folders go to a
     /// temp XDG_CONFIG_HOME (Mono's ApplicationData). afprint.exe is a small program that records
     /// its arguments. Error message boxes are closed by their title through ProcessUtil (the

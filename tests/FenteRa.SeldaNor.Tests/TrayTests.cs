@@ -15,7 +15,7 @@ using Xunit;
 namespace FenteRa.SeldaNor.Tests
 {
     /// <summary>
-    /// The tray program (002) as SysTrayApplicationContext and MainForm join it, on the monitor's per-user data folder.
+    /// The tray program (AFSystemTray) as SysTrayApplicationContext and MainForm join it, on the monitor's per-user data folder.
     /// </summary>
     [Collection("Monitor")]
     public class TrayTests : IDisposable
@@ -128,7 +128,7 @@ namespace FenteRa.SeldaNor.Tests
         {
             // the tray's own logging configuration (Program.Main: XmlConfigurator.Configure)
             log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(
-                Path.GetDirectoryName(MonitorFixture.ShippedFile("AFSettings.xml")), "..", "002_FenteRaSeldaNorAFSystemTray", "App.config")));
+                Path.GetDirectoryName(MonitorFixture.ShippedFile("AFSettings.xml")), "..", "FenteRa.SeldaNor.AFSystemTray", "App.config")));
             SanitizerLogger.GetLogger(typeof(TrayTests)).Info("a line for the log file");
             string spool = Path.Combine(dataFolder, AFConfigSettings.SPOOLFOLDERNAME);
             using (var form = new MainForm())

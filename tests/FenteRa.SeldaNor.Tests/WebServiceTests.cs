@@ -34,7 +34,7 @@ namespace FenteRa.SeldaNor.Tests
             return new NoOpOpenKit().CreateSession().EnterAction("test");
         }
 
-        // As 004 downloads the settings and 001 reads them back from AFSettings.xml.
+        // As BelnoNix downloads the settings and the Controls read them back from AFSettings.xml.
         private static AFSettingsManager DownloadSettings(out ServiceResult result)
         {
             AFSettingsManager downloaded;

@@ -1,4 +1,4 @@
-// Does a caller's part for 004's Downloader and BulkAFSpoolFile (run from out/, see README):
+// Does a caller's part for BelnoNix's Downloader and BulkAFSpoolFile (run from out/, see README):
 // log in to the AF Client, download one returned document, then merge and send the spooled PDFs.
 using FenteRa.SeldaNor.DortaRen;
 using FenteRa.SeldaNor.Proxy;
