@@ -5,10 +5,9 @@ namespace FenteRa.SeldaNor.Controls {
   public partial class MainFormControl : UserControl {
 
     /// <summary>
-    /// One logger for every MainFormControl instance, keyed by type; the cast assumes GetLogger
-    /// hands back a SanitizerLogger and throws InvalidCastException at type load otherwise.
+    /// One logger for every MainFormControl instance, keyed by type.
     /// </summary>
     private static readonly SanitizerLogger log =
-        (SanitizerLogger)SanitizerLogger.GetLogger(typeof(MainFormControl));
+        SanitizerLogger.GetLogger(typeof(MainFormControl));
   }
 }
