@@ -86,8 +86,6 @@ namespace FenteRa.SeldaNor.Controls
 
         public static void RemoveCellSelectionHighlight(DataGridView grid)
         {
-            _ = grid.Tag;
-
             if (grid.RowCount > 0)
             {
                 // Saves the column's default style in Tag so that RestoreCellSelectionHighlight
@@ -106,8 +104,6 @@ namespace FenteRa.SeldaNor.Controls
         }
         public static void RestoreCellSelectionHighlight(DataGridView grid)
         {
-            _ = grid.Tag;
-
             if (grid.RowCount > 0)
             {
                 // Restores only when Tag holds a saved style. Tag is then cleared, so a second
