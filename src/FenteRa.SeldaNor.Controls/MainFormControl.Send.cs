@@ -162,7 +162,7 @@ public partial class MainFormControl : UserControl
                         var subroMatchingCasesService = new SubroMatchingCasesService(configSettings.UserId,
                             configSettings.Password, configSettings.Cocode, subroClaimNum, userSettings);
                         SetStatusBarLeftText("Checking Server for Matching Cases ...");
-                        // matchingCases is only meaningful when the status is OK. Other branches
+                        // matchingCases is only meaningful when the status is SUCCESS. Other branches
                         // must not read it.
                         var serviceResult = subroMatchingCasesService.CallWebService(out matchingCases, actionRoot);
                         if (serviceResult.Status == StatusType.SUCCESS)
@@ -257,7 +257,7 @@ public partial class MainFormControl : UserControl
                         else
                         {
                             // The combined mask holds both flags, so HasFlag is true when the
-                            // error is Timeout, ConnectionFailure or a value whose bits fall
+                            // error is TIMEOUT, NETWORK or a value whose bits fall
                             // within those two. This also includes a zero-valued error type. Any
                             // other error shows the communication alert and nothing is written.
                             if ((WebServiceErrorTypes.TIMEOUT | WebServiceErrorTypes.NETWORK)

@@ -40,7 +40,7 @@ namespace FenteRa.SeldaNor.Controls.Events
 			// Defaults to true, so the application closes after sending unless a handler opts out
 			// by setting false.
 			CloseApplication = true;
-			// UNDEFINED until the raiser states whether the document is OLF, TRS or subro.
+			// UNKNOWN until the raiser states whether the document is OLF, TRS or subro.
 			ApplicationType = ApplicationType.UNKNOWN; 
 		}
 

@@ -20,7 +20,7 @@ namespace FenteRa.SeldaNor.Controls.Events
 		/// </summary>
 		public DomainChangedEventArgs()
 		{
-			// UNDEFINED marks that no domain was set; the raiser must assign Domain before firing.
+			// UNKNOWN marks that no domain was set; the raiser must assign Domain before firing.
 			Domain = ApplicationDomain.UNKNOWN;
 		}
 
