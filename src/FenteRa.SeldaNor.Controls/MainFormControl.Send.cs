@@ -173,7 +173,7 @@ public partial class MainFormControl : UserControl
                             var subroMatchingCasesCount = subroMatchingCasesForm.SubrogationCases.Count;
                             // A non-null result means at least one matching case where this
                             // company is not the demander.
-                            var foundDemanderCase = matchingCases.FirstOrDefault(o => o.IsDemander() == false);
+                            var nonDemanderCase = matchingCases.FirstOrDefault(o => o.IsDemander() == false);
 
                             // The dialog opens when a shown alert option matches the count (0 or
                             // 1), when there are several cases, or when any case is not a
@@ -181,7 +181,7 @@ public partial class MainFormControl : UserControl
                             // no alert, skips straight to sending.
                             if ((SubroOptionAlertNoCase && subroMatchingCasesCount == 0)
                                 || (SubroOptionAlertOneCase && subroMatchingCasesCount == 1)
-                                || subroMatchingCasesCount > 1 || foundDemanderCase is not null)
+                                || subroMatchingCasesCount > 1 || nonDemanderCase is not null)
                             {
                                 SetStatusBarLeftText("Displaying Subrogation Matching Cases Dialog ...");
 
