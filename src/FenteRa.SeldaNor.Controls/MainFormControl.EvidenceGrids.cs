@@ -477,12 +477,12 @@ namespace FenteRa.SeldaNor.Controls
             // OrderId is 1-based and the grid row index is 0-based. Example: row 2 with direction
             // -1 swaps OrderIds 3 and 2.
             int sortOrderIndex = currentItemIndex + 1; //sort order is required and start with 1.
-            DeclaredEvidenceItem precedingItem = this.selectDeclaredEvidForm.DeclaredEvidenceItems.FirstOrDefault(d => d.OrderId == sortOrderIndex);
+            DeclaredEvidenceItem currentItem = this.selectDeclaredEvidForm.DeclaredEvidenceItems.FirstOrDefault(d => d.OrderId == sortOrderIndex);
             DeclaredEvidenceItem nextItem = this.selectDeclaredEvidForm.DeclaredEvidenceItems.FirstOrDefault(d => d.OrderId == sortOrderIndex + direction);
 
-            if (precedingItem != null)
+            if (currentItem != null)
             {
-                precedingItem.OrderId = sortOrderIndex + direction;
+                currentItem.OrderId = sortOrderIndex + direction;
             }
             if (nextItem != null)
             {
@@ -564,8 +564,8 @@ namespace FenteRa.SeldaNor.Controls
             if (this.userSettings.Domain == ApplicationDomain.SUBROGATION)
             {
                 // A null PrevCaseReference is treated as empty, so Trim is never called on null.
-                string tmpref = (this.userSettings.PrevCaseReference == null) ? string.Empty : this.userSettings.PrevCaseReference;
-                this.textBox_ClaimNumber.Text = tmpref.Trim();
+                string prevCaseReference = (this.userSettings.PrevCaseReference == null) ? string.Empty : this.userSettings.PrevCaseReference;
+                this.textBox_ClaimNumber.Text = prevCaseReference.Trim();
             }
 
             if (string.IsNullOrEmpty(this.textBox_ClaimNumber.Text))
