@@ -208,8 +208,7 @@ namespace FenteRa.SeldaNor.Controls
         public Point GetLocationOnScreen()
         {
             // Location is relative to the parent's client area, so the parent converts it.
-            var controlScreenLocation = this.Location;
-            return this.Parent.PointToScreen(controlScreenLocation);
+            return this.Parent.PointToScreen(this.Location);
         }
         #endregion Events
 
