@@ -49,7 +49,7 @@ namespace FenteRa.SeldaNor.Controls.Model
         public DocumentReceivedType DocumentReceivedStatus { get; set; }
 
         /// <summary>
-        /// Document description formatted with system description, if exists, in parethesis.
+        /// Document description formatted with the original user description, if exists, in parenthesis.
         /// </summary>
         public string DescriptionFormatted
         {
@@ -57,15 +57,15 @@ namespace FenteRa.SeldaNor.Controls.Model
             // bill" give "Invoice (My bill)".
             get
             {
-                string systemdescr = string.Empty;
+                string userDescrSuffix = string.Empty;
                 // A whitespace-only user description is treated as absent, so no empty parentheses
                 // are shown.
                 if (!string.IsNullOrWhiteSpace(OriginalUserDescription))
                 {
-                    systemdescr = " (" + OriginalUserDescription + ")";
+                    userDescrSuffix = " (" + OriginalUserDescription + ")";
                 }                
                 // With no user description this is just Description, e.g. "Invoice".
-                return Description + systemdescr;                
+                return Description + userDescrSuffix;                
             }
         }
 
