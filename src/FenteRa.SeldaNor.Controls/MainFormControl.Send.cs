@@ -536,7 +536,7 @@ public partial class MainFormControl : UserControl
 
     private bool selectDeclEvidence_Validating()
     {
-        var witnessSpecified = true;
+        var evidenceSpecified = true;
 
         var selectedItems = selectDeclaredEvidForm.DeclaredEvidenceItems.Where(o => o.Selected).ToList();
         var itemCount = selectedItems.Count;
@@ -549,10 +549,10 @@ public partial class MainFormControl : UserControl
             WinformUtil.ShowAlertMessageBox(GetFormTitle("No Evidence Specified"),
                 "At least one evidence item must be specified.");
             setFocusOnFail();
-            witnessSpecified = false;
+            evidenceSpecified = false;
         }
 
-        return witnessSpecified;
+        return evidenceSpecified;
     }
 
     private void button_OlfCancel_Click(object sender, EventArgs e)
