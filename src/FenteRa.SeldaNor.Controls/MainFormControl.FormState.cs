@@ -283,8 +283,7 @@ namespace FenteRa.SeldaNor.Controls
                 if (!string.IsNullOrWhiteSpace(endpointHost))
                 {
                     statusBar_LabelRight.Text = "Test Configuration";
-                    string toolTipText = "Documents will be uploaded to the testing system at " + endpointHost;
-                    statusBar_LabelRight.ToolTipText = toolTipText;
+                    statusBar_LabelRight.ToolTipText = "Documents will be uploaded to the testing system at " + endpointHost;
                 }
                 else
                 {
