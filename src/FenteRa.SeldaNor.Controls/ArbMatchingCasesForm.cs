@@ -552,7 +552,7 @@ namespace FenteRa.SeldaNor.Controls
         {
             // Return and Escape act as OK and Cancel. Returning true tells the caller the key was
             // consumed, so arrow handling is skipped.
-            if (ev.KeyCode == System.Windows.Forms.Keys.Return || ev.KeyCode == System.Windows.Forms.Keys.Return)
+            if (ev.KeyCode == System.Windows.Forms.Keys.Return)
             {
                 this.button_Ok.PerformClick();
                 ev.Handled = true;

@@ -158,7 +158,7 @@ namespace FenteRa.SeldaNor.Controls
         {
             // Keyboard event handler.
 
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 button_Ok.PerformClick();
                 e.Handled = true;
