@@ -103,13 +103,13 @@ namespace FenteRa.SeldaNor.Controls
             var evidences = new List<EvidenceType>();
             // Ids start at 1 and follow the order of EvidenceTypes. They also key the text box
             // names.
-            var c = 1;
+            var nextId = 1;
             // EvidenceTypes must be set before the first load; a null list throws here.
             foreach (var docType in EvidenceTypes)
             {
                 var evidence = new EvidenceType
                 {
-                    Id = c++,
+                    Id = nextId++,
                     Code = docType.DocumentType,
                     Description = docType.DocumentDescription,
                     OriginalUserDescription = string.Empty,

@@ -134,12 +134,12 @@ namespace FenteRa.SeldaNor.Controls
                 List<AFDocumentType> sortedDocTypes = EvidenceTypes.OrderByDescending(o => o.FrequencyOfUse).ThenBy(o => o.DocumentDescription).ToList();
 
                 List<EvidenceType> evidenceTypes = new List<EvidenceType>();
-                int ii = 1;
+                int nextId = 1;
                 foreach (AFDocumentType evidenceType in sortedDocTypes)
                 {
                     EvidenceType et = new EvidenceType
                     {
-                        Id = ii++,
+                        Id = nextId++,
                         Code = evidenceType.DocumentType,
                         Description = evidenceType.DocumentDescription,
                         OriginalUserDescription = string.Empty,
