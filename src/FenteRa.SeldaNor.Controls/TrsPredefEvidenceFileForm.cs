@@ -546,16 +546,16 @@ namespace FenteRa.SeldaNor.Controls
             // Only valid files need a type. The loop stops at the first valid file without one and
             // focuses its row. allInvalidFiles is cleared before that break, so the later check is
             // unaffected.
-            foreach (EvidenceFile files in bindingEvidenceFiles) {
-                if (files.IsValid) {
+            foreach (EvidenceFile evidFile in bindingEvidenceFiles) {
+                if (evidFile.IsValid) {
                     allInvalidFiles = false;
                     // Need to check for missing evidence doc for this file.
-                    if (files.EvidenceDescrDocTypes.Count == 0) {
+                    if (evidFile.EvidenceDescrDocTypes.Count == 0) {
                         passed = false;
-                        WinformUtil.ShowEvidenceTypeMissingAlert(FormTitlePrefix + "No Evidence Type Specified", files.FileName);
+                        WinformUtil.ShowEvidenceTypeMissingAlert(FormTitlePrefix + "No Evidence Type Specified", evidFile.FileName);
                         dataGridView_EvidenceFiles.Enabled = true;
                         // focus for easy editing experience
-                        int foundAtIdx = searchEvidenceFileGrid(files.FileName, "dgvcol_Filename");
+                        int foundAtIdx = searchEvidenceFileGrid(evidFile.FileName, "dgvcol_Filename");
                         dataGridView_EvidenceFiles.CurrentCell = dataGridView_EvidenceFiles.Rows[foundAtIdx].Cells[0];
                         dataGridView_EvidenceFiles.Select();
                         break;
