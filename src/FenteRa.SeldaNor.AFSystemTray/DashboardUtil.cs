@@ -29,7 +29,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
                 log.Error("IO Error trying to read dashboard xml", ioee);
 
-                ZalnoNorManager retArray = null;
+                ZalnoNorManager dashboard = null;
                 // Up to retryCount further reads are made; zero or a negative count makes none and
                 // returns null.
                 while (i <= retryCount)
@@ -41,7 +41,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
                         log.Info("Attempting retry #" + i + " on dashboard xml");
 
-                        retArray = ZalnoNorManager.ReadDocumentsFromXml(dashboardPath);
+                        dashboard = ZalnoNorManager.ReadDocumentsFromXml(dashboardPath);
                         break;
                     }
                     catch (Exception)
@@ -50,11 +50,11 @@ namespace FenteRa.SeldaNor.AFSystemTray
                         i++;
                     }
                 }
-                if (retArray == null)
+                if (dashboard == null)
                 {
                     log.Warn("Error trying to read dashboard xml, exceeded " + retryCount + " attempts");
                 }
-                return retArray;
+                return dashboard;
             }
         }
 
