@@ -469,10 +469,10 @@ namespace FenteRa.SeldaNor.AFSystemTray
                 // Change detection compares the serialized XML of the freshly read dashboard with
                 // the one currently held. When they are equal, the grid is left untouched, which
                 // keeps selection and scroll position.
-                string origDash = ZalnoNorManager.WriteDocumentsToXml(newDash);
-                string currentDash = ZalnoNorManager.WriteDocumentsToXml(this.dashboardMgr);
+                string newDashXml = ZalnoNorManager.WriteDocumentsToXml(newDash);
+                string currentDashXml = ZalnoNorManager.WriteDocumentsToXml(this.dashboardMgr);
                 
-                if (newDash != null && currentDash != origDash)
+                if (newDash != null && currentDashXml != newDashXml)
                 {
                     log.Info("Dashboard has changed - clear & update. Current count = " + this.dashboardMgr.EventDetails.Count.ToString());
                     // A refresh rebuilds the list from the unfiltered data, so any active search
