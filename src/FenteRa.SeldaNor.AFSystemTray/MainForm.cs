@@ -790,11 +790,11 @@ namespace FenteRa.SeldaNor.AFSystemTray
                 List<string> collectionLogFiles = FileUtil.GetFilesByWildcard(logFolder, "*.log");
                 List<string> collectionOldLogFiles = FileUtil.GetFilesByWildcard(logFolder, "*.1");
                 List<string> collectionConfigFiles = FileUtil.GetFilesByWildcard(currentExeFilePath, "*.config");
-                List<string> collectionConfigFilesDebug = FileUtil.GetFilesByWildcard(currentExeFilePath, "*.properties");
+                List<string> collectionPropertiesFiles = FileUtil.GetFilesByWildcard(currentExeFilePath, "*.properties");
 
                 collectionLogFiles.AddRange(collectionOldLogFiles);
                 collectionLogFiles.AddRange(collectionConfigFiles);
-                collectionLogFiles.AddRange(collectionConfigFilesDebug);
+                collectionLogFiles.AddRange(collectionPropertiesFiles);
 
                 log.Info("Number of log files found = " + collectionLogFiles.Count.ToString());
 
@@ -804,9 +804,9 @@ namespace FenteRa.SeldaNor.AFSystemTray
                     // file there. Two sources with the same name leave only the one copied last.
                     string destFileName = Path.Combine(dataFolder, AFConfigSettings.SPOOLFOLDERNAME, Path.GetFileName(logFileName));
 
-                    string destDir = Path.GetDirectoryName(logFileName);
+                    string sourceDir = Path.GetDirectoryName(logFileName);
                     log.Info("Copying file from '" + logFileName + "' to '" + destFileName + "'");
-                    log.Info("Source Dir: '" + destDir + "' exists: " + Directory.Exists(destDir).ToString());
+                    log.Info("Source Dir: '" + sourceDir + "' exists: " + Directory.Exists(sourceDir).ToString());
                     log.Info("Source File: '" + logFileName + "' exists: " + File.Exists(logFileName).ToString());
                     File.Copy(Sanitizer.SanitizeFileName(logFileName), Sanitizer.SanitizeFileName(destFileName), true); 
                     log.Info("Copied file to '" + destFileName + "' success");
