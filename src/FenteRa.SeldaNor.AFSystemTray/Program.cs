@@ -34,8 +34,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
                 log.Info("SeldaNor Dashboard (version " + AFConvertUtil.AssemblyVersionToString() + ")");
 
 				// show mutex scope
-				string str = Settings.Default.MutexScope;
-				log.Info("Mutex scope = " + str);
+				log.Info("Mutex scope = " + Settings.Default.MutexScope);
 
 				// show supported security protocols
 				log.Info("Security Protocol = " + ServicePointManager.SecurityProtocol.ToString());
