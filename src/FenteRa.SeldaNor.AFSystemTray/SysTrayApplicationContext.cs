@@ -192,12 +192,12 @@ namespace FenteRa.SeldaNor.AFSystemTray
 								log.Debug("dashboard change detected, check for new error/retry documents");
 
 							    // check documents on the currentDashboard that are not same within updatedDashboard
-							    var modifiedEvents = updatedDashboard.EventDetails
+							    var errorOrRetryEvents = updatedDashboard.EventDetails
 							        .Where(o => o.Status == DocumentStatus.Retrying ||
 							                    o.Status == DocumentStatus.Error)
 							        .ToList();
 
-							    foreach (var transDoc in modifiedEvents)
+							    foreach (var transDoc in errorOrRetryEvents)
 							    {
 							        // The lookup key concatenates case reference and metadata
 							        // GUID; currentDashboard is indexed by the same concatenation.
