@@ -107,7 +107,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
             menu.ResumeLayout(false);
             notifyIcon.ContextMenuStrip = menu;
 
-            // setup folder for FileSystemWatchers
+            // folder that holds the dashboard XML
             dataFolder = Settings.Default.PathToDataFolder;
             // use local path name
             if (string.IsNullOrWhiteSpace(dataFolder))
@@ -161,7 +161,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
         }
 
-		// main thread off app
+		// polls the dashboard XML and raises a balloon for each new error or retry of this user
 		private void InfoBalloon_WorkerThread()
 		{
 			log.Debug("infoBalloon_WorkerThread started... ThreadID : " + Thread.CurrentThread.ManagedThreadId);
@@ -283,7 +283,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
             while (!stopShutDownWorkerThread)
             {
-                //if Dashboard.txt exists
+                //if the shutdown file exists
                 //  1.  ignore any further dashboard checks
                 //  2.  stop monitoring AF folders
                 //  3.  kill dashboard
