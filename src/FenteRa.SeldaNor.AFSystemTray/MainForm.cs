@@ -206,7 +206,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 
         #endregion --- WndProc ---
 
-        #region --- About Box ---
+        #region --- System information ---
 
         #region --- getSeldaNorServiceStatus ---
 
@@ -423,13 +423,13 @@ namespace FenteRa.SeldaNor.AFSystemTray
             {
                 return "4.5 Full Edition";
             }
-            // This checkFor45DotVersion value was not found.
+            // No 4.5 or later release matched.
             return null;
         }
 
         #endregion --- getDotNetVersionGreaterThan40 ---
 
-        #endregion --- About Box ---
+        #endregion --- System information ---
 
         #region --- Timers ---
 
