@@ -29,7 +29,7 @@ namespace FenteRa.SeldaNor.AFSystemTray
 			MutexName = string.Format("{0}\\{1}", scope, ProgramInfo.AssemblyGuid);
 
 			// Requests initial ownership; nowIsFirstInstance is true only when this call created
-			// the mutex. The mutex held so far is released first.
+			// the mutex. The unowned placeholder mutex is disposed first.
 			mutex.Dispose();
 			mutex = new Mutex(true, MutexName, out nowIsFirstInstance);
 
