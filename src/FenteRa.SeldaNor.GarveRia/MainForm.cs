@@ -223,10 +223,10 @@ namespace FenteRa.SeldaNor.GarveRia
             ToolStripMenuItem ms_Help = (ToolStripMenuItem)mainMenuStrip.Items["menuItem_Help"];
             if (ms_Help != null)
             {
-                ToolStripItem menuItem_Help = ms_Help.DropDownItems["menuItem_About"];
-                if (menuItem_Help != null)
+                ToolStripItem menuItem_About = ms_Help.DropDownItems["menuItem_About"];
+                if (menuItem_About != null)
                 {
-                    menuItem_Help.Text = "&About GarveRia...";
+                    menuItem_About.Text = "&About GarveRia...";
                 }
             }
         }
