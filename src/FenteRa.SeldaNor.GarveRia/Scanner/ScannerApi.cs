@@ -540,7 +540,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                 scanStatusStartInfo.FileName = "GarveRiaStatus.exe";
                 // The status window receives the position as two space-separated integers, for
                 // example "120 340".
-                scanStatusStartInfo.Arguments = Convert.ToString(position.X + " " + position.Y);
+                scanStatusStartInfo.Arguments = position.X + " " + position.Y;
                 return Process.Start(scanStatusStartInfo);
             }
             catch ( Exception ex )
