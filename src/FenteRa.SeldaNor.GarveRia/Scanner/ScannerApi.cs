@@ -397,8 +397,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
 
                         //sleep for half a second , some windows 7 devices(printer) don't allow scanning as quickly as windows allowed
                         System.Threading.Thread.Sleep( 500 );
-                        IntPtr IntPtrNull = IntPtr.Zero;
-                        if( IntPtrNull.Equals( valueReturned ) )
+                        if( IntPtr.Zero.Equals( valueReturned ) )
                         {                    
                             //hDIB is Null(0) - log error
                             log.Error("hDIB was null(0) after Acquire, acquire failed - stopping scan");
@@ -420,7 +419,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                             // kept to be freed, whether or not a new handle comes back.
                             IntPtr copy = valueReturned;	//We need a reference to the old memory block before returning the new one
                             valueReturned = EZTwain.DIB_AutoDeskew( copy, 0 );
-                            if( IntPtrNull.Equals( valueReturned ) )
+                            if( IntPtr.Zero.Equals( valueReturned ) )
                             {
                                 //hDib is Null(0) - log error
                                 log.Error("hDIB was null(0) after DIB_AutoDeskew, deskew failed - stopping scan");
