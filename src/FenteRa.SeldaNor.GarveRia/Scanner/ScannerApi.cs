@@ -373,7 +373,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                      
                         // Acquire returns a bitmap handle; a zero handle means no page was
                         // transferred and ends the scan below.
-                        IntPtr valueReturned = EZTwain.Acquire( parentHandle );
+                        IntPtr hDib = EZTwain.Acquire( parentHandle );
                         // Cancellation is checked right after each acquire, so a cancel raised by
                         // the status window stops the loop at the next page boundary. The returned
                         // handle for that page is not written to the file, and is freed.
@@ -385,7 +385,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                             LastTwainErrorCode = USER_CANCELLED;    //Should be 19
                             LastScannerErrorText = "User cancelled scan operation";
                             log.Info("User cancelled scan");
-                            EZTwain.DIB_Free( valueReturned );
+                            EZTwain.DIB_Free( hDib );
                             returnValue = false;
                             break;
                         }
@@ -397,7 +397,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
 
                         //sleep for half a second , some windows 7 devices(printer) don't allow scanning as quickly as windows allowed
                         System.Threading.Thread.Sleep( 500 );
-                        if( IntPtr.Zero.Equals( valueReturned ) )
+                        if( IntPtr.Zero.Equals( hDib ) )
                         {                    
                             //hDIB is Null(0) - log error
                             log.Error("hDIB was null(0) after Acquire, acquire failed - stopping scan");
@@ -406,7 +406,7 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                             break;
                         }
 
-                        log.Trace("DIB Info - XRes: " + EZTwain.DIB_XResolution( valueReturned ) + ", YRes: " + EZTwain.DIB_YResolution( valueReturned ) + ", Bit-depth: " + EZTwain.DIB_Depth( valueReturned ));
+                        log.Trace("DIB Info - XRes: " + EZTwain.DIB_XResolution( hDib ) + ", YRes: " + EZTwain.DIB_YResolution( hDib ) + ", Bit-depth: " + EZTwain.DIB_Depth( hDib ));
                        
                         int optionAutoDeskew = EZTwain.GetAutoDeskew();
                         // The deskew is done here on the acquired bitmap when the source reports
@@ -417,9 +417,9 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
                             log.Trace("Deskewing - scanner state: " + EZTwain.State());
                             // DIB_AutoDeskew returns a new bitmap, so the original handle must be
                             // kept to be freed, whether or not a new handle comes back.
-                            IntPtr copy = valueReturned;	//We need a reference to the old memory block before returning the new one
-                            valueReturned = EZTwain.DIB_AutoDeskew( copy, 0 );
-                            if( IntPtr.Zero.Equals( valueReturned ) )
+                            IntPtr copy = hDib;	//We need a reference to the old memory block before returning the new one
+                            hDib = EZTwain.DIB_AutoDeskew( copy, 0 );
+                            if( IntPtr.Zero.Equals( hDib ) )
                             {
                                 //hDib is Null(0) - log error
                                 log.Error("hDIB was null(0) after DIB_AutoDeskew, deskew failed - stopping scan");
@@ -433,14 +433,14 @@ namespace FenteRa.SeldaNor.GarveRia.Scanner
 
                         if( canSupportContrast )
                         {
-                            setAutoContrast( valueReturned );
+                            setAutoContrast( hDib );
                         }
 
                         log.Trace("Writing to file - scanner state: " + EZTwain.State());
                         // Each page is appended to the multipage file opened by BeginMultipageFile
                         // and then freed, so only one page bitmap is held at a time.
-                        EZTwain.DibWritePage( valueReturned );
-                        EZTwain.DIB_Free( valueReturned );
+                        EZTwain.DibWritePage( hDib );
+                        EZTwain.DIB_Free( hDib );
                         pageIndex++;
                     } while ( EZTwain.State() >= 6 );   //TWAIN state 6: transfer ready
      
