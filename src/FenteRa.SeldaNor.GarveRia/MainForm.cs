@@ -175,7 +175,7 @@ namespace FenteRa.SeldaNor.GarveRia
                     else
                     {
                         labelMiddle.AutoSize = true;
-                        labelMiddle.ToolTipText = $"Current scanner";
+                        labelMiddle.ToolTipText = "Current scanner";
                     }
                 }
 
