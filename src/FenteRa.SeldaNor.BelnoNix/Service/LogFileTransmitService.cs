@@ -21,15 +21,15 @@ public class LogFileTransmitService : TransmitService
   private static readonly SanitizerLogger log = SanitizerLogger.GetLogger(typeof (LogFileTransmitService));
   public override void Run()
   {
-    log.Trace((object) "LogFileTransmitService running...");
+    log.Trace("LogFileTransmitService running...");
     List<string> logFiles = FileUtil.GetFilesByWildcard(this.WatchFolder, "*.log");
     List<string> rotatedFiles = FileUtil.GetFilesByWildcard(this.WatchFolder, "*.1");
     List<string> configFiles = FileUtil.GetFilesByWildcard(this.WatchFolder, "*.config");
     List<string> propertiesFiles = FileUtil.GetFilesByWildcard(this.WatchFolder, "*.properties");
     // All four lists are merged so one pass uploads and one pass deletes them.
-    logFiles.AddRange((IEnumerable<string>) rotatedFiles);
-    logFiles.AddRange((IEnumerable<string>) configFiles);
-    logFiles.AddRange((IEnumerable<string>) propertiesFiles);
+    logFiles.AddRange(rotatedFiles);
+    logFiles.AddRange(configFiles);
+    logFiles.AddRange(propertiesFiles);
     // With nothing to send, no monitoring session is opened at all.
     if (logFiles.Count <= 0)
       return;
@@ -43,7 +43,7 @@ public class LogFileTransmitService : TransmitService
     }
     catch (System.Exception ex)
     {
-      log.Error((object) "SettingsManager can't be created", ex);
+      log.Error("SettingsManager can't be created", ex);
     }
     int filesSent = 0;
     try
@@ -59,7 +59,7 @@ public class LogFileTransmitService : TransmitService
             rootAction.ReportValue(AfOpenKitConstants.COMPUTERNAME, AfOpenKitData.Instance.ComputerName);
             rootAction.ReportValue(AfOpenKitConstants.AF_USERNAME, AfOpenKitData.Instance.AFUserName);
             Stopwatch stopwatch = Stopwatch.StartNew();
-            string datedFolderName = (string) null;
+            string datedFolderName = null;
             using (IAction action = rootAction.EnterAction(AfOpenKitConstants.ACTION_MAKE_LOGS_DIRECTORY))
             {
               using (IWebRequestTracer webRequestTracer = action.TraceWebRequest(logsUrl))
@@ -82,14 +82,14 @@ public class LogFileTransmitService : TransmitService
                   {
                     webRequestTracer.Start();
                     action.ReportValue(AfOpenKitConstants.FILENAME, Path.GetFileName(filename));
-                    log.Trace((object) ("Log file: " + filename));
+                    log.Trace("Log file: " + filename);
                     string extension = Path.GetExtension(filename);
                     // 12-hour clock with AM/PM, e.g. "03-07-09PM", so report.log becomes
                     // report.03-07-09PM.log.
                     string timestamp = DateTime.Now.ToString("hh-mm-sstt");
                     // The name is URL-encoded because it is appended straight onto the folder URL.
                     string escapedDataString = HttpUtility.UrlEncode(Path.GetFileNameWithoutExtension(filename) + "." + timestamp + extension);
-                    log.Trace((object) ("Morphed file: " + escapedDataString));
+                    log.Trace("Morphed file: " + escapedDataString);
                     HttpWebDavUtil.SendFile(filename, datedFolderName + escapedDataString, webRequestTracer);
                     // Counted only after SendFile returns, so a throw leaves the count at files
                     // actually sent.
@@ -103,7 +103,7 @@ public class LogFileTransmitService : TransmitService
               log.Info("All log files sent. Total time = " + stopwatch.Elapsed.TotalSeconds.ToString() + " secs");
             }
             else
-              log.Error((object) "No log files were sent to AF servers");
+              log.Error("No log files were sent to AF servers");
             // Reported even when the folder could not be made, in which case it is zero.
             rootAction.ReportValue(AfOpenKitConstants.FILES_SENT, filesSent);
             rootAction.LeaveAction();
@@ -115,15 +115,15 @@ public class LogFileTransmitService : TransmitService
     }
     catch (System.Exception ex)
     {
-      log.Error((object) "Error sending log file(s) via WebDAV", ex);
+      log.Error("Error sending log file(s) via WebDAV", ex);
       WebException webException = ex as WebException;
       if (webException != null)
       {
         // Response is null when no HTTP reply arrived, e.g. on a connection failure.
         HttpWebResponse response = webException.Response as HttpWebResponse;
-        log.Error((object) ("Response status from WebException : " + webException.Status.ToString()));
+        log.Error("Response status from WebException : " + webException.Status.ToString());
         if (response != null)
-          log.Error((object) ("HTTP resp code : " + response.StatusCode.ToString()));
+          log.Error("HTTP resp code : " + response.StatusCode.ToString());
       }
       log.Info(filesSent.ToString() + " files out of " + logFiles.Count.ToString() + " were sent");
     }
