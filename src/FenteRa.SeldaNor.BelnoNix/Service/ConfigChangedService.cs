@@ -46,13 +46,13 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                     string[] lines = File.ReadAllLines(pathToConfig, Encoding.UTF8).Select(l => l.Trim()).ToArray();
                     
                     //--Parse values from .config file, copy with encrypt
-                    var filesToEncrypt = new List<string>();
-                    filesToEncrypt.Add(AFConfigSettings.USERACCOUNT);
-                    filesToEncrypt.Add(AFConfigSettings.PASSWORDACCOUNT);
-                    filesToEncrypt.Add(AFConfigSettings.PROXYSERVERUSER);
-                    filesToEncrypt.Add(AFConfigSettings.PROXYSERVERPASSWORD);
+                    var keysToEncrypt = new List<string>();
+                    keysToEncrypt.Add(AFConfigSettings.USERACCOUNT);
+                    keysToEncrypt.Add(AFConfigSettings.PASSWORDACCOUNT);
+                    keysToEncrypt.Add(AFConfigSettings.PROXYSERVERUSER);
+                    keysToEncrypt.Add(AFConfigSettings.PROXYSERVERPASSWORD);
 
-                    foreach (string key in filesToEncrypt)
+                    foreach (string key in keysToEncrypt)
                     {
                         //--get unencrypted credentials
                         List<string> rawConfigSetting = getRawConfigSetting(lines, key);
