@@ -509,15 +509,15 @@ namespace FenteRa.SeldaNor.BelnoNix
             key = "Transmit.L" + level + ".retryInterval";
             do
             {
-                RetryConfig retryLevel = new RetryConfig();
-                retryLevel.Interval = getAppSettingsInt(key, 180000);
-                retryLevel.Attempts = getAppSettingsInt("Transmit.L" + level + ".retryAttempts", 10);
-                if (retryLevel.Attempts <= 0)
+                RetryConfig retryConfigLevel = new RetryConfig();
+                retryConfigLevel.Interval = getAppSettingsInt(key, 180000);
+                retryConfigLevel.Attempts = getAppSettingsInt("Transmit.L" + level + ".retryAttempts", 10);
+                if (retryConfigLevel.Attempts <= 0)
                 {
                     //don't keep re-trying to retry.  pass along all files after one try
-                    retryLevel.Attempts = 1;
+                    retryConfigLevel.Attempts = 1;
                 }
-                retryScheme.Add(level, retryLevel);
+                retryScheme.Add(level, retryConfigLevel);
                 key = "Transmit.L" + (++level) + ".retryInterval";
             } while (ConfigurationManager.AppSettings[key] != null);
             return retryScheme;
