@@ -49,8 +49,7 @@ namespace FenteRa.SeldaNor.BelnoNix.Service
                 // equal to the limit leaves the file untouched.
                 if (dashboardCount > maxRecordCount)
                 {
-                    var message = "Dashboard record count has exceeded the max limit of " + maxRecordCount;
-                    log.Info(message);
+                    log.Info("Dashboard record count has exceeded the max limit of " + maxRecordCount);
 
                     // get the oldest count items to delete
                     var itemsToBeDeleted = DashboardManager.EventDetails
