@@ -27,7 +27,6 @@ namespace FenteRa.SeldaNor.BelnoNix
             List<int> lstSpoolIDs = null;
             List<string> lstFileNames = null;
             bool bInternetConnection = false;
-            int nGSlibError = -1;
             IntPtr hPtrAFInstance = IntPtr.Zero;
 
             AFSpoolManager oAFSpoolManager = new AFSpoolManager();
