@@ -332,15 +332,15 @@ namespace FenteRa.SeldaNor.PostScriptWriter
         /// <returns></returns>
         public string GetProcessOwner()
         {
-            IntPtr tokenHandle = Process.GetCurrentProcess().Handle;
+            IntPtr processHandle = Process.GetCurrentProcess().Handle;
             IntPtr accessToken = IntPtr.Zero;
 
             // 14 is passed as the desired-access mask for the token; a zero return means the token
             // could not be opened and an empty string is returned.
-            int procToken = ProcessUtil.OpenProcessToken(tokenHandle, 14, ref accessToken);
+            int tokenOpened = ProcessUtil.OpenProcessToken(processHandle, 14, ref accessToken);
             string retStr = String.Empty;
 
-            if (procToken != 0)
+            if (tokenOpened != 0)
             {
                 WindowsIdentity windowsId = new WindowsIdentity(accessToken);
                 log.Debug("Owner of process = " + windowsId.Owner + ":" + windowsId.Name);
