@@ -319,7 +319,7 @@ namespace FenteRa.SeldaNor.PostScriptWriter
         /// <returns>Int bytes read from standard in</returns>
         private static int readFromStdIn(byte[] bytes, Stream stdin)
         {
-            int val = 0;
+            int bytesRead = 0;
 
 
             // A stream that cannot be read yields 0, which reads as end of input and ends the job
@@ -328,11 +328,11 @@ namespace FenteRa.SeldaNor.PostScriptWriter
             {
                 // Read may return fewer bytes than the buffer holds, so callers must write only
                 // the returned count.
-                val = stdin.Read(bytes, 0, bytes.Length);
-                log.Trace("read stdin, bytes read = " + val.ToString());
+                bytesRead = stdin.Read(bytes, 0, bytes.Length);
+                log.Trace("read stdin, bytes read = " + bytesRead.ToString());
             }
 
-            return val;
+            return bytesRead;
         }
 
         // checks for the existence of previously confirmed cancel printing request from the GUI application using the .xml
