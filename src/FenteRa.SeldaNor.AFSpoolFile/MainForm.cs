@@ -57,8 +57,7 @@ namespace FenteRa.SeldaNor.AFSpoolFile
                 this.runWorkerArgs.SpoolFiles = this.spoolFiles;
                 this.runWorkerArgs.SkippedFiles = this.skippedFiles;
                 // One guid per run is shared by every standard file name and passed on to afprint.
-                var guid = System.Guid.NewGuid();
-                this.runWorkerArgs.Guid = guid.ToString();
+                this.runWorkerArgs.Guid = Guid.NewGuid().ToString();
 
                 this.backgroundWorker_CopyProgress.RunWorkerAsync(this.runWorkerArgs);
             }
