@@ -147,7 +147,7 @@ namespace FenteRa.SeldaNor.AFSpoolFile
 
             if (!Directory.Exists(settings.RetryFolder))
             {
-                log.Error(("Retry folder path did not exist, and to create Retry folder path " + settings.RetryFolder));
+                log.Error("Retry folder path did not exist, and to create Retry folder path " + settings.RetryFolder);
                 this.label_ErrorMessage.Text = "SeldaNor retry folder is not valid";
                 this.button_Cancel.Enabled = false;
                 return false;
@@ -169,7 +169,7 @@ namespace FenteRa.SeldaNor.AFSpoolFile
             }
 
             log.Debug("Fail folder path = " + settings.FailFolder);
-            if (!Directory.Exists((settings.FailFolder)))
+            if (!Directory.Exists(settings.FailFolder))
             {
                 log.Info("Fail folder does not exist, attempting to create " + settings.FailFolder);
                 Directory.CreateDirectory(Sanitizer.SanitizeFileName(settings.FailFolder));
