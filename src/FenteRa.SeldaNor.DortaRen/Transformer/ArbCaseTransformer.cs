@@ -107,7 +107,7 @@ namespace FenteRa.SeldaNor.DortaRen.Transformer
 			return olfArbCase;
         }
 
-		private OlfArbitrationCase createOlfArbCaseAsResp(OlfArbCaseSummary olfCaseSumItem, OlfRespondent responderOutter)
+		private OlfArbitrationCase createOlfArbCaseAsResp(OlfArbCaseSummary olfCaseSumItem, OlfRespondent searcherRespondent)
 		{
             OlfArbitrationCase olfArbCase = new OlfArbitrationCase
             {
@@ -121,11 +121,11 @@ namespace FenteRa.SeldaNor.DortaRen.Transformer
 
 			// The role text carries the party number so that several respondents from one company
 			// stay distinct.
-			olfArbCase.YourRole = OlfArbitrationCase.RESPONDENT + (responderOutter.respondentPartyNumber ?? string.Empty);
-			olfArbCase.YourPartyNumber = responderOutter.respondentPartyNumber ?? string.Empty;
-			olfArbCase.YourClaimNumber = responderOutter.respondentClaimNumber ?? string.Empty;
-			olfArbCase.YourCompanyName = responderOutter.respondentCompany ?? string.Empty;
-			olfArbCase.YourInsured = responderOutter.respondentInsuredName ?? string.Empty;
+			olfArbCase.YourRole = OlfArbitrationCase.RESPONDENT + (searcherRespondent.respondentPartyNumber ?? string.Empty);
+			olfArbCase.YourPartyNumber = searcherRespondent.respondentPartyNumber ?? string.Empty;
+			olfArbCase.YourClaimNumber = searcherRespondent.respondentClaimNumber ?? string.Empty;
+			olfArbCase.YourCompanyName = searcherRespondent.respondentCompany ?? string.Empty;
+			olfArbCase.YourInsured = searcherRespondent.respondentInsuredName ?? string.Empty;
 
 			// The applicant always comes first in the adverse lists when the searcher is a
 			// respondent.
@@ -139,7 +139,7 @@ namespace FenteRa.SeldaNor.DortaRen.Transformer
 				// The searcher's own slot is skipped by party number, so only the other
 				// respondents count as adverse. The searcher's party number must not be null here,
 				// since Equals is called on it.
-				if (!responderOutter.respondentPartyNumber.Equals(respondent.respondentPartyNumber))
+				if (!searcherRespondent.respondentPartyNumber.Equals(respondent.respondentPartyNumber))
 				{
 					olfArbCase.AdverseRole.Add(OlfArbitrationCase.RESPONDENT + (respondent.respondentPartyNumber ?? string.Empty));
 					olfArbCase.AdverseClaimNumber.Add(respondent.respondentClaimNumber ?? string.Empty);
@@ -194,13 +194,13 @@ namespace FenteRa.SeldaNor.DortaRen.Transformer
             trsArbCase.YourCompanyName = trsCaseSummary.searcherCompanyName;
             trsArbCase.YourInsured = trsCaseSummary.searcherInsuredName;
             trsArbCase.YourCompanyId = trsCaseSummary.searcherCompanyId;
-            foreach (var res in trsCaseSummary.adverseParties??new TrsParty[0])
+            foreach (var wsParty in trsCaseSummary.adverseParties??new TrsParty[0])
             {
                 AdverseParty party = new AdverseParty();
-                party.ClaimNumber = res.claimNumber ?? string.Empty;
-                party.CompanyName = res.companyName ?? string.Empty;
-                party.CompanyId = res.companyId;
-                party.InsuredName = res.insuredName ?? string.Empty;
+                party.ClaimNumber = wsParty.claimNumber ?? string.Empty;
+                party.CompanyName = wsParty.companyName ?? string.Empty;
+                party.CompanyId = wsParty.companyId;
+                party.InsuredName = wsParty.insuredName ?? string.Empty;
                 trsArbCase.AdverseParties.Add(party);
             }
             EvidenceTransformer evidenceTransformer = new EvidenceTransformer(settingsMgr);
