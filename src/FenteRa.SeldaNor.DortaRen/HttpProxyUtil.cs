@@ -7,7 +7,7 @@ namespace FenteRa.SeldaNor.DortaRen
     {
         private static readonly SanitizerLogger log = SanitizerLogger.GetLogger(typeof(HttpProxyUtil));
 
-        private static AFConfigSettings AFSettings;
+        private static AFConfigSettings configSettings;
         private static string errorMessage;
 
         /// <summary>
@@ -18,7 +18,7 @@ namespace FenteRa.SeldaNor.DortaRen
         public static bool Init(AFConfigSettings settings)
         {
             bool inited = true;
-            AFSettings = settings;
+            configSettings = settings;
 
             errorMessage = string.Empty;
 
@@ -115,11 +115,11 @@ namespace FenteRa.SeldaNor.DortaRen
             {
                 if (!string.IsNullOrWhiteSpace(ProxyAuthDomain))
                 {
-                    return new NetworkCredential(ProxyUser, AFSettings.ProxyPassword, ProxyAuthDomain);
+                    return new NetworkCredential(ProxyUser, configSettings.ProxyPassword, ProxyAuthDomain);
                 }
                 else
                 {
-                    return new NetworkCredential(ProxyUser, AFSettings.ProxyPassword);
+                    return new NetworkCredential(ProxyUser, configSettings.ProxyPassword);
                 }
             }
         }
