@@ -44,11 +44,11 @@ namespace FenteRa.SeldaNor.DortaRen
         public string ReadPipeString()
         {		
             UnicodeEncoding ByteEncoding = new UnicodeEncoding();
-            int WriteByteSize = MAXBYTES;
-            byte[] rBuffer = new byte[WriteByteSize];			
+            int ReadByteSize = MAXBYTES;
+            byte[] rBuffer = new byte[ReadByteSize];			
             // The byte count returned is not used. A short read leaves the zero-filled tail of the
             // buffer, which the trim below removes along with any leading nulls.
-            ioStream.Read(rBuffer, 0, WriteByteSize);
+            ioStream.Read(rBuffer, 0, ReadByteSize);
             char[] trimmTarget = new char[] { '\0' };
             return ByteEncoding.GetString(rBuffer).Trim(trimmTarget);
         }
