@@ -93,13 +93,13 @@ namespace FenteRa.SeldaNor.DortaRen
         public long GetMaxSizeByExt(string extension)
         {
             var defaultSize = this.MaxEvidenceFileSize;
-            var innerMimeType = MimeTypeMap.GetMimeType(extension);
+            var mimeType = MimeTypeMap.GetMimeType(extension);
 
             // MaxSizeTypes has no null guard like DocumentTypes, so assigning null to it makes
             // this loop throw.
             foreach (AFMaxSizeType type in MaxSizeTypes)
             {
-                if (type.MimeTypes.Contains(innerMimeType))
+                if (type.MimeTypes.Contains(mimeType))
                 {
                     defaultSize = type.Size;
                 }
