@@ -177,8 +177,8 @@ namespace FenteRa.SeldaNor.DortaRen
       foreach (DeclaredEvidenceItem declEvidItem in evidItems)
       {
         EvidenceItemVO vo = new EvidenceItemVO();
-        // Declared items keep their id and received flag as strings, so the status reads "True" or
-        // "False".
+        // Declared items keep their id and received state as strings, so the status holds the
+        // DocumentReceivedType name, e.g. "InProgress".
         vo.EvidenceItemId = declEvidItem.DeclaredEvidenceId.ToString();
 
         vo.DocumentType = declEvidItem.EvidenceType.DocumentType == null ? String.Empty : declEvidItem.EvidenceType.DocumentType;

@@ -14,8 +14,8 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
         /// </summary>
         public AFDocumentType()
         {
-            // Defaults use UNKNOWN for both enums so an unset domain is distinguishable from CLAIM
-            // or a real subdomain.
+            // Defaults use UNKNOWN for both enums so an unset domain or subdomain is
+            // distinguishable from a real one.
             program = string.Empty;
             Domain = ApplicationDomain.UNKNOWN;
             SubDomain = ApplicationSubDomain.UNKNOWN;

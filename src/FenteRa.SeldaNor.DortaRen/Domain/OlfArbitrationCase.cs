@@ -56,9 +56,8 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
             Id = arbCase.Id;
             Selected = arbCase.Selected;
 
-            // Assigning the field directly skips the setter's null guard, so a null docket number
-            // could only come from a subclass overriding nothing here; DocketNumber itself never
-            // returns null.
+            // Assigning the field directly skips the setter's null guard, which does no harm:
+            // DocketNumber never returns null.
             docketNumber = arbCase.DocketNumber;
             YourClaimNumber = arbCase.YourClaimNumber;
             YourRole = arbCase.YourRole;
