@@ -51,8 +51,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             user.password = Password;
             user.cocode = Cocode;
 
-            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
-            caseLookupClient.Endpoint.Behaviors.Add(inspector);
+            var openKitBehavior = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            caseLookupClient.Endpoint.Behaviors.Add(openKitBehavior);
 
             ArbCaseLookupResult webRsp = caseLookupClient.arbCaseLookup(user, caseRef);
             // Only security and data errors are mapped here; any other error code falls through
@@ -68,8 +68,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
 
             // Byte counts are traced only after both error checks pass, so failed lookups report
             // no sizes.
-            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
-            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+            webRequestTracer.SetBytesSent(openKitBehavior.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(openKitBehavior.Inspector.LastResponseSize);
 
             // Missing arrays become empty ones so the loops below run zero times instead of
             // failing on null.

@@ -40,8 +40,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             user.password = Password;
             user.cocode = Cocode;
 
-            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
-            transmitClient.Endpoint.Behaviors.Add(inspector);
+            var openKitBehavior = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            transmitClient.Endpoint.Behaviors.Add(openKitBehavior);
 
             EvidenceTransformer transformer = new EvidenceTransformer();
             // The array is sized from the count first and filled in enumeration order, so items
@@ -86,8 +86,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             }
 
             // Sizes are traced only on success, after the error checks.
-            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
-            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+            webRequestTracer.SetBytesSent(openKitBehavior.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(openKitBehavior.Inspector.LastResponseSize);
             
             return webRsp.evidenceProcessed;
         }

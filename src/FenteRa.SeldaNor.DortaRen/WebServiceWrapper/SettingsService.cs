@@ -34,8 +34,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             user.password = Password;
             user.cocode = Cocode;
 
-            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
-            transmitClient.Endpoint.Behaviors.Add(inspector);
+            var openKitBehavior = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            transmitClient.Endpoint.Behaviors.Add(openKitBehavior);
 
             ApplicationMetadata appMetaData = new ApplicationMetadata();
             // Settings lookups are not tied to a case, so every case field is sent as the
@@ -64,8 +64,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
 
             // Request and response sizes come from the inspector attached to this client's
             // endpoint, so they describe this one call.
-            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
-            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+            webRequestTracer.SetBytesSent(openKitBehavior.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(openKitBehavior.Inspector.LastResponseSize);
 
             var settingsMgr = new AFSettingsManager();
             var transformer = new DocumentTypeTransformer();

@@ -40,8 +40,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             user.password = Password;
             user.cocode = Cocode;
 
-            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
-            transmitClient.Endpoint.Behaviors.Add(inspector);
+            var openKitBehavior = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            transmitClient.Endpoint.Behaviors.Add(openKitBehavior);
 
             SubroCaseAssociationTransformer caseAssocTransformer = new SubroCaseAssociationTransformer();
             // Case associations are converted before the evidence items, so a failure here stops
@@ -89,8 +89,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
                 throw new ServerDataException(webRsp.errorMessage);
             }
 
-            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
-            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+            webRequestTracer.SetBytesSent(openKitBehavior.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(openKitBehavior.Inspector.LastResponseSize);
 
             return webRsp.evidenceProcessed;
         }

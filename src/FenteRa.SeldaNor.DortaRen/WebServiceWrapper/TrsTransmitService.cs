@@ -38,8 +38,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
             user.password = Password;
             user.cocode = Cocode;
 
-            var inspector = new CustomOpenKitBehavior(webRequestTracer.Tag);
-            transmitClient.Endpoint.Behaviors.Add(inspector);
+            var openKitBehavior = new CustomOpenKitBehavior(webRequestTracer.Tag);
+            transmitClient.Endpoint.Behaviors.Add(openKitBehavior);
 
             EvidenceTransformer transformer = new EvidenceTransformer();
             EvidenceItem[] items = new EvidenceItem[docMetaData.EvidenceItems.Count];
@@ -75,8 +75,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
                 throw new ServerDataException(webRsp.errorMessage);
             }
 
-            webRequestTracer.SetBytesSent(inspector.Inspector.LastRequestSize);
-            webRequestTracer.SetBytesReceived(inspector.Inspector.LastResponseSize);
+            webRequestTracer.SetBytesSent(openKitBehavior.Inspector.LastRequestSize);
+            webRequestTracer.SetBytesReceived(openKitBehavior.Inspector.LastResponseSize);
 
             return webRsp.evidenceProcessed;
         }
