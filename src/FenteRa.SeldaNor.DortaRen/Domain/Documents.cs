@@ -7,7 +7,6 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
     /// <summary>
     /// Basic document type.
     /// </summary>
-    /// <remarks>Currently used only by the reporting subsystem.</remarks>
     public class BasicDocumentType
     {
         /// <summary>
@@ -78,7 +77,7 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
         }
 
         /// <summary>
-        /// Gets or sets the user identifier to whom the preselected evidence pertains.
+        /// Gets or sets the identifier of the predefined evidence item (predefinedEvidenceId).
         /// </summary>
         public long Id { get; set; }
 

@@ -71,7 +71,7 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
 
 
         /// <summary>
-        /// On failure, result stays default(T) and Status is left unset; callers check the returned
+        /// On failure, result stays default(T) and Status stays ERROR; callers check the returned
         /// ServiceResult.
         /// </summary>
         public ServiceResult CallWebService(out T result, IAction action)
