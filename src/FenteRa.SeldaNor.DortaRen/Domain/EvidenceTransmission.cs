@@ -235,8 +235,8 @@ namespace FenteRa.SeldaNor.DortaRen.Domain
                     return attribute.Description;
                 }
 
-                // A value with no matching field, such as an integer cast outside the enum, has no
-                // attribute and falls back to its numeric name.
+                // A member without a Description attribute falls back to its name. A value outside
+                // the enum has no field, and the attribute lookup above throws for it.
                 return Status.ToString();
             }
         }

@@ -74,8 +74,8 @@ namespace FenteRa.SeldaNor.DortaRen.WebServiceWrapper
                     var dec = evidTransfomer.Transform(item);
                     declEvidenceList.Add(dec);
                 }
-                // Sorted by received date first, then by document description, so equal dates
-                // group alphabetically.
+                // Sorted by received state first (No, In Progress, Yes, Unknown), then by document
+                // description, so items in the same state group alphabetically.
                 evidList = declEvidenceList.OrderBy(o => o.DocumentReceived).ThenBy(o => o.EvidenceType.DocumentDescription).ToList();
             }
 
